@@ -22,7 +22,7 @@ namespace MELLANIA.KaBaoWin
         public static CKResult GetAccountAmountByMonth(DateTime accDate,string cid, string kid)
         {
             var cardInfo = DALHelper.Select<KaCardRecord>(Current.CreateDataBase(), kid);
-            if (cardInfo == null || cardInfo.Estate != Status.Valid)
+            if (cardInfo == null || cardInfo.Estate != (int)Estate.Natural)
             {
                 return new CKResult(false, "银行卡不存在或已删除！");
             }
@@ -467,7 +467,7 @@ namespace MELLANIA.KaBaoWin
                 var kbTrans = new DALBase<TransferPlan>(engine);
                 var cresult = new CKResult();
                 var info = kbTrans.SelectByPrimaryKey(tpid);
-                if (info == null || info.Estate != Status.Valid)
+                if (info == null || info.Estate != (int)Estate.Natural)
                 {
                     return cresult.Set(false, "当前要操作的记录已不存在或已删除！");
                 }
@@ -482,7 +482,7 @@ namespace MELLANIA.KaBaoWin
                 #region 更新卡信息
                 var kbCard = new DALBase<KaCardRecord>(engine);
                 var cardInfo = kbCard.SelectByPrimaryKey(info.KID);
-                if (cardInfo == null || cardInfo.Estate != Status.Valid)
+                if (cardInfo == null || cardInfo.Estate != (int)Estate.Natural)
                 {
                     return cresult.Set(false, "当前交易对应的银行卡记录已不存在或已删除！");
                 }
@@ -492,7 +492,7 @@ namespace MELLANIA.KaBaoWin
 
                 // A swipe takes money off the available amount and adds to the period bill; a
                 // repayment does the reverse by PlanInpAmt.
-                if (info.Cate == _KabaoFlowCate.CreateDebt)//若为刷卡交易
+                if (info.Cate == (int)TransCate.POS)//若为刷卡交易
                 {
                     cardCurrentAmt = cardCurrentAmt - info.PlanOutAmt;
                     cardCurrentPeriodPayAmt = cardCurrentPeriodPayAmt + info.PlanOutAmt;
@@ -513,7 +513,7 @@ namespace MELLANIA.KaBaoWin
                 // since it was read no row updates and the call fails instead of overwriting it.
                 qItem.Add(KaCardRecord.TableDataField.CurrnetAmt, Operator.Equal, cardInfo.CurrnetAmt);
                 qItem.Add(KaCardRecord.TableDataField.CurrentPeriodPayAmt, Operator.Equal, cardInfo.CurrentPeriodPayAmt);
-                qItem.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, Status.Valid);
+                qItem.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
 
                 var cardUpdated = kbCard.UpdateDynamic(updItem, qItem);
                 if (cardUpdated <= 0)
@@ -525,7 +525,7 @@ namespace MELLANIA.KaBaoWin
                 #region 更新计划交易
 
                 updItem = new UpdateItemCollection();
-                updItem.Add(TransferPlan.TableDataField.TransState, _PlanTransState.Success);
+                updItem.Add(TransferPlan.TableDataField.TransState, (int)TransState.Succeed);
                 updItem.Add(TransferPlan.TableDataField.TransTime, DateTime.Now);
                 #region 记录实际交易金额
                 updItem.Add(TransferPlan.TableDataField.TransInpAmt, info.PlanInpAmt);
@@ -558,7 +558,7 @@ namespace MELLANIA.KaBaoWin
             var kbTrans = new DALBase<TransferPlan>(Current.CreateDataBase());
             var cresult = new CKResult();
             var info = kbTrans.SelectByPrimaryKey(tpid);
-            if (info == null || info.Estate != Status.Valid)
+            if (info == null || info.Estate != (int)Estate.Natural)
             {
                 return cresult.Set(false, "当前要操作的记录已不存在或已删除！");
             }
@@ -572,7 +572,7 @@ namespace MELLANIA.KaBaoWin
             var updItem = new UpdateItemCollection();
             // Deleting only flips TransState; Estate stays valid and the card balance is not
             // touched, which is right only because the plan was still pending.
-            updItem.Add(TransferPlan.TableDataField.TransState, _PlanTransState.Del);
+            updItem.Add(TransferPlan.TableDataField.TransState, (int)TransState.Delete);
 
             var kbUpdated = kbTrans.UpdateByPrimaryKey(updItem, info.TPID);
             #endregion
@@ -716,9 +716,9 @@ namespace MELLANIA.KaBaoWin
             {
                 // When editing a combo its own ID is excluded so it does not count as its own
                 // duplicate.
-                query.Add(ComboFeeRecord.TableDataField.ComboID, Operator.NotEqual, exComboID);//排除某套餐后的重复
+                query.Add(ComboFeeRecord.TableDataField.ComboID, Operator.Differf, exComboID);//排除某套餐后的重复
             }
-            var exsitCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.Count, ComboFeeRecord.TableDataField.ComboID, query), 0);
+            var exsitCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.COUNT, ComboFeeRecord.TableDataField.ComboID, query), 0);
             return exsitCount > 0;
         } 
         #endregion
@@ -732,11 +732,11 @@ namespace MELLANIA.KaBaoWin
             query.Add(TransferPlan.TableDataField.POID, Operator.Equal, poid);
             // Start inclusive and end exclusive, matching the other PlanTime windows; every state
             // is counted as long as Estate is valid.
-            query.Add(TransferPlan.TableDataField.PlanTime, Operator.GreaterEqual, startDate);
-            query.Add(TransferPlan.TableDataField.PlanTime, Operator.LessThan, endDate);
-            query.Add(TransferPlan.TableDataField.Estate, Operator.Equal, Status.Valid);
+            query.Add(TransferPlan.TableDataField.PlanTime, Operator.HighEqual, startDate);
+            query.Add(TransferPlan.TableDataField.PlanTime, Operator.Small, endDate);
+            query.Add(TransferPlan.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
 
-            return BLLCommon.GetInt(DALHelper.ExecuteFunction<TransferPlan>(engine, Polymerization.Count, TransferPlan.TableDataField.TPID, query), 0);
+            return BLLCommon.GetInt(DALHelper.ExecuteFunction<TransferPlan>(engine, Polymerization.COUNT, TransferPlan.TableDataField.TPID, query), 0);
         } 
         #endregion
    }

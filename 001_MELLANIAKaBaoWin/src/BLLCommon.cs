@@ -5,7 +5,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
-using MELLANIA.KaBao.Library;
 using System.Web.Security;
 
 namespace MELLANIA.KaBaoWin {

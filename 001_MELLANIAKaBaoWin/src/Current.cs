@@ -894,8 +894,8 @@ namespace MELLANIA.KaBaoWin
         public static VersionRecord GetFristSCD002(DatabaseEngine engine)
         {
             OrderByItemCollection oby = new OrderByItemCollection();
-            oby.Add(VersionRecord.TableDataField.Ver,OrderBy.Desc);
-            oby.Add(VersionRecord.TableDataField.CreateDate, OrderBy.Desc);
+            oby.Add(VersionRecord.TableDataField.Ver,OrderBy.DESC);
+            oby.Add(VersionRecord.TableDataField.CreateDate, OrderBy.DESC);
             // Sorting by Ver and then by CreateDate, both descending, returns the newest record,
             // or whatever SelectFristDynamic gives when the table is empty.
             return DALHelper.SelectFristDynamic<VersionRecord>(engine, null, oby);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Collections.Generic;
 using MELLANIA.Framework;
-using MELLANIA.Common;
 
 namespace MELLANIA.KaBaoWin
 {

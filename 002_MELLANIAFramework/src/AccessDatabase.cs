@@ -15,7 +15,8 @@ namespace MELLANIA.Framework
         public AccessDatabase(string connstring)
             : this(connstring, false)
         {}
-        private OleDbConnection m_conn = null;
+        private DbProviderFactory m_factory = null;
+        private DbConnection m_conn = null;
         private string m_dbName = string.Empty;
         private string m_connStr = string.Empty;
         private Boolean m_IsDisposable = false;
@@ -25,9 +26,18 @@ namespace MELLANIA.Framework
         /// CurrentConnection.
         /// </summary>
         public AccessDatabase(string connstring, bool isOpen)
+            : this(OleDbFactory.Instance, connstring, isOpen)
+        {}
+
+        /// <summary>
+        /// The connection, commands, parameters and adapter all come from the given provider, so
+        /// the same calls run on OleDb or on SQLite.
+        /// </summary>
+        public AccessDatabase(DbProviderFactory factory, string connstring, bool isOpen)
         {
+            m_factory = factory;
             m_connStr = connstring;
-            m_conn = new OleDbConnection(connstring);
+            m_conn = CreateConnection();
             if (isOpen)
             {
                 m_conn.Open();
@@ -82,15 +92,17 @@ namespace MELLANIA.Framework
         /// Returns a new, unopened connection that the caller owns. It is separate from
         /// CurrentConnection.
         /// </summary>
-        public OleDbConnection CreateConnection()
+        public DbConnection CreateConnection()
         {
-            return new OleDbConnection(m_connStr);  
+            DbConnection conn = m_factory.CreateConnection();
+            conn.ConnectionString = m_connStr;
+            return conn;
         }
         /// <summary>
         /// Opens the shared connection if it is closed. Every command built by this class uses this
         /// one connection.
         /// </summary>
-        public OleDbConnection CurrentConnection
+        public DbConnection CurrentConnection
         {
             get
             {
@@ -110,9 +122,9 @@ namespace MELLANIA.Framework
         /// <param name="query">Stored Procedure Name or T-SQL command.</param>
         /// <param name="parameterValues">An array of value parameters.</param>
         /// <returns>The DbCommand.</returns>
-        public System.Data.OleDb.OleDbCommand GetSqlCommand(System.Data.CommandType type, string query, params object[] parameterValues)
+        public DbCommand GetSqlCommand(System.Data.CommandType type, string query, params object[] parameterValues)
         {
-            System.Data.OleDb.OleDbCommand command = CurrentConnection.CreateCommand();
+            DbCommand command = CurrentConnection.CreateCommand();
             command.CommandText = query;
             command.CommandType = type;
             // A null array leaves the parameters empty. An empty array clears them as well.
@@ -133,7 +145,7 @@ namespace MELLANIA.Framework
         /// <returns>The DbCommand object.</returns>
         public System.Data.Common.DbCommand GetSqlStringCommand(string query)
         {
-            System.Data.OleDb.OleDbCommand command = CurrentConnection.CreateCommand();
+            DbCommand command = CurrentConnection.CreateCommand();
             command.CommandText = query;
             command.CommandType = CommandType.Text;
             return command;
@@ -145,7 +157,7 @@ namespace MELLANIA.Framework
         /// <returns>A DbCommand for a stored procedure.</returns>
         public System.Data.Common.DbCommand GetStoredProcCommand(string storedProcedureName)
         {
-            System.Data.OleDb.OleDbCommand command = CurrentConnection.CreateCommand();
+            DbCommand command = CurrentConnection.CreateCommand();
             command.CommandText = storedProcedureName;
             command.CommandType = CommandType.StoredProcedure;
             return command;
@@ -158,7 +170,7 @@ namespace MELLANIA.Framework
         /// <returns>A DbCommand for a stored procedure.</returns>
         public System.Data.Common.DbCommand GetStoredProcCommand(string storedProcedureName, params object[] parameterValues)
         {
-            System.Data.OleDb.OleDbCommand command = CurrentConnection.CreateCommand();
+            DbCommand command = CurrentConnection.CreateCommand();
             command.CommandText = storedProcedureName;
             command.CommandType = CommandType.StoredProcedure;
             if (parameterValues != null)
@@ -178,10 +190,10 @@ namespace MELLANIA.Framework
         /// <param name="param">参数</param>
         /// <param name="dbType">参数的要设置的dbType值</param>
         /// <returns>返回DbParameter</returns>
-        public OleDbParameter SetDBType(OleDbParameter param, DbType dbType)
+        public DbParameter SetDBType(DbParameter param, DbType dbType)
         {
-            if (dbType == System.Data.DbType.DateTime)
-                param.OleDbType = System.Data.OleDb.OleDbType.VarChar;
+            if (dbType == System.Data.DbType.DateTime && param is OleDbParameter)
+                ((OleDbParameter)param).OleDbType = System.Data.OleDb.OleDbType.VarChar;
             else
                 param.DbType = dbType;
             return param;
@@ -199,7 +211,7 @@ namespace MELLANIA.Framework
         /// <param name="dbType">DBType</param>
         public void AddInParameter(DbCommand command, string name, DbType dbType)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType);
@@ -217,7 +229,7 @@ namespace MELLANIA.Framework
         /// <param name="value">value of the param</param>
         public void AddInParameter(DbCommand command, string name, DbType dbType, object value)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType);
@@ -234,7 +246,7 @@ namespace MELLANIA.Framework
         /// <param name="sourceVersion">Source version</param>
         public void AddInParameter(DbCommand command, string name, DbType dbType, string sourceColumn, DataRowVersion sourceVersion)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType);
@@ -250,7 +262,7 @@ namespace MELLANIA.Framework
         /// <param name="dbType">DBType</param>
         public void AddOutParameter(DbCommand command, string name, DbType dbType, int size)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType);
@@ -262,7 +274,7 @@ namespace MELLANIA.Framework
 
         public void AddParameter(DbCommand command, string name, DbType dbType, ParameterDirection direction, string sourceColumn, DataRowVersion sourceVersion, object value)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType); ;
@@ -276,7 +288,7 @@ namespace MELLANIA.Framework
 
         public void AddParameter(DbCommand command, string name, DbType dbType, int size, ParameterDirection direction, bool nullLable, byte precision, byte scale, string sourceColumn, DataRowVersion sourceVersion, object value)
         {
-            OleDbParameter param = new OleDbParameter();
+            DbParameter param = m_factory.CreateParameter();
 
             param.ParameterName = name;
             param = SetDBType(param, dbType); ;
@@ -326,38 +338,28 @@ namespace MELLANIA.Framework
         /// <param name="transaction">The Rransaction.</param>
         /// <param name="command">The command to be executed.</param>
         /// <returns>A dataset containing the query results.</returns>
-        public DataSet ExecuteDataSet(DbTransaction transaction, DbCommand command)
-        {
-            return ExecuteDataSet(transaction, (OleDbCommand)command);
-        }
         /// <summary>
         /// Executes a DbCommand that returns a Dataset.
         /// </summary>
         /// <param name="command">The command to be executed.</param>
         /// <returns>A dataset containing the query results.</returns>
-        public DataSet ExecuteDataSet(DbCommand command)
-        {
-
-            return ExecuteDataSet(null, (OleDbCommand)command);
-
-        }
 
         /// <summary>
         /// Disposes the command, even when the caller created it. Filling opens the connection if
         /// needed and puts it back as it was.
         /// </summary>
-        public DataSet ExecuteDataSet(DbTransaction transaction, OleDbCommand command)
+        public DataSet ExecuteDataSet(DbTransaction transaction, DbCommand command)
         {
             using (command)
             {
                 if (transaction != null)
                 {
-                    // The cast requires an OleDbTransaction. The transaction must belong to the
-                    // shared connection.
-                    command.Transaction = (OleDbTransaction)transaction;
+                    // The transaction must belong to the shared connection.
+                    command.Transaction = transaction;
                 }
-                using (OleDbDataAdapter adapter = new OleDbDataAdapter(command))
+                using (DbDataAdapter adapter = m_factory.CreateDataAdapter())
                 {
+                    adapter.SelectCommand = command;
                     DataSet dataSet = new DataSet();
                     adapter.Fill(dataSet);
                     return dataSet;
@@ -371,7 +373,7 @@ namespace MELLANIA.Framework
         /// </summary>
         /// <param name="command">The command to be executed.</param>
         /// <returns>A dataset containing the query results.</returns>
-        public DataSet ExecuteDataSet(OleDbCommand command)
+        public DataSet ExecuteDataSet(DbCommand command)
         {
 
             return ExecuteDataSet(null, command);
@@ -403,7 +405,7 @@ namespace MELLANIA.Framework
         {
             // The command is disposed twice, once here and once inside the call, which is
             // harmless.
-            using (OleDbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
+            using (DbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
             {
                 return ExecuteDataSet(transaction, command);
             }
@@ -419,27 +421,18 @@ namespace MELLANIA.Framework
         /// <param name="transaction">The <see cref="DbTransaction"/> the command will participate in.</param>
         /// <param name="command">DbCommand to execute.</param>
         /// <returns>Number of rows affected.</returns>
-        public int ExecuteNonQuery(DbTransaction transaction, DbCommand command)
-        {
-            return ExecuteNonQuery(transaction, (OleDbCommand)command);
-        }
+        /// <summary>
+        /// Executes a DbCommand (that does not return a resultset).
+        /// </summary>
+        /// <param name="command">DbCommand to execute.</param>
+        /// <returns>Number of rows affected.</returns>
+
         /// <summary>
         /// Executes a DbCommand (that does not return a resultset).
         /// </summary>
         /// <param name="command">DbCommand to execute.</param>
         /// <returns>Number of rows affected.</returns>
         public int ExecuteNonQuery(DbCommand command)
-        {
-
-            return ExecuteNonQuery(null, (OleDbCommand)command);
-        }
-
-        /// <summary>
-        /// Executes a DbCommand (that does not return a resultset).
-        /// </summary>
-        /// <param name="command">DbCommand to execute.</param>
-        /// <returns>Number of rows affected.</returns>
-        public int ExecuteNonQuery(OleDbCommand command)
         {
 
             return ExecuteNonQuery(null, command);
@@ -449,13 +442,13 @@ namespace MELLANIA.Framework
         /// Unlike the other overloads, this one does not dispose the command, so the caller still
         /// owns it.
         /// </summary>
-        public int ExecuteNonQuery(DbTransaction transaction, OleDbCommand command)
+        public int ExecuteNonQuery(DbTransaction transaction, DbCommand command)
         {
 
 
             if (transaction != null)
             {
-                command.Transaction = (OleDbTransaction)transaction;
+                command.Transaction = transaction;
             }
             return command.ExecuteNonQuery();
         }
@@ -482,7 +475,7 @@ namespace MELLANIA.Framework
         /// <returns>Number of rows affected.</returns>
         public int ExecuteNonQuery(DbTransaction transaction, CommandType commandType, string commandText, params object[] parameterValues)
         {
-            using (OleDbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
+            using (DbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
             {
 
                 return ExecuteNonQuery(transaction, command);
@@ -491,17 +484,8 @@ namespace MELLANIA.Framework
         #endregion
         #region ExecuteReader Methods
 
-        public IDataReader ExecuteReader(DbTransaction transaction, DbCommand command)
-        {
-            return ExecuteReader(transaction, (OleDbCommand)command);
-        }
 
         public IDataReader ExecuteReader(DbCommand command)
-        {
-            return ExecuteReader(null, (OleDbCommand)command);
-        }
-
-        public IDataReader ExecuteReader(OleDbCommand command)
         {
             return ExecuteReader(null, command);
         }
@@ -511,16 +495,14 @@ namespace MELLANIA.Framework
         /// <param name="transaction">transation</param>
         /// <param name="command">A DbCommand.</ </param>
         /// <returns>Reader</returns>
-        public IDataReader ExecuteReader(DbTransaction transaction, OleDbCommand command)
+        public IDataReader ExecuteReader(DbTransaction transaction, DbCommand command)
         {
-            using (command)
+            // The command is left to the caller, who reads the returned reader first.
+            if (transaction != null)
             {
-                if (transaction != null)
-                {
-                    command.Transaction = (OleDbTransaction)transaction;
-                }
-                return command.ExecuteReader();
+                command.Transaction = transaction;
             }
+            return command.ExecuteReader();
         }
 
 
@@ -538,10 +520,8 @@ namespace MELLANIA.Framework
 
         public IDataReader ExecuteReader(DbTransaction transaction, CommandType commandType, string commandText, params object[] parameterValues)
         {
-            using (OleDbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
-            {
-                return ExecuteReader(transaction, command);
-            }
+            DbCommand command = GetSqlCommand(commandType, commandText, parameterValues);
+            return ExecuteReader(transaction, command);
         }
         #endregion
 
@@ -552,23 +532,13 @@ namespace MELLANIA.Framework
         /// <param name="transaction">The <see cref="DbTransaction"/> that this command will execute within.</param>
         /// <param name="command">The <see cref="DbCommand"/> to execute.</param>
         /// <returns>The value of the first column of the first row of the resultset.</returns>
-        public object ExecuteScalar(DbTransaction transaction, DbCommand command)
-        {
-            return ExecuteScalar(transaction, (OleDbCommand)command);
-        }
         /// <summary>
         /// Executes the <see cref="DbCommand"/> and returns the results as an <see cref="object"/>.
         /// </summary>
         /// <param name="command">The <see cref="DbCommand"/> to execute.</param>
         /// <returns>The value of the first column of the first row of the resultset.</returns>
+
         public object ExecuteScalar(DbCommand command)
-        {
-
-            return ExecuteScalar(null, (OleDbCommand)command);
-
-        }
-
-        public object ExecuteScalar(OleDbCommand command)
         {
 
             return ExecuteScalar(null, command);
@@ -580,13 +550,13 @@ namespace MELLANIA.Framework
         /// <param name="transaction">The Transaction that this command will execute within.</param>
         /// <param name="command">The DbCommand to execute.</param>
         /// <returns>The value of the first column of the first row of the resultset.</returns>
-        public object ExecuteScalar(DbTransaction transaction, OleDbCommand command)
+        public object ExecuteScalar(DbTransaction transaction, DbCommand command)
         {
             using (command)
             {
                 if (transaction != null)
                 {
-                    command.Transaction = (OleDbTransaction)transaction;
+                    command.Transaction = transaction;
                 }
                 return command.ExecuteScalar();
             }
@@ -614,7 +584,7 @@ namespace MELLANIA.Framework
         /// <returns>The query results.</returns>
         public object ExecuteScalar(DbTransaction transaction, CommandType commandType, string commandText, params object[] parameterValues)
         {
-            using (OleDbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
+            using (DbCommand command = GetSqlCommand(commandType, commandText, parameterValues))
             {
                 return ExecuteScalar(transaction, command);
             }

@@ -17,8 +17,8 @@ namespace MELLANIA.Framework
 
 
         /// <summary>
-        /// Picks the SQL generator for the engine's DBType. Only ACCESS has its own generator;
-        /// every other DBType, including ones added later to DataBaseType, falls through to
+        /// Picks the SQL generator for the engine's DBType. ACCESS and SQLite have their own
+        /// generators; every other DBType, including ones added later to DataBaseType, falls through to
         /// GenerateBase. Each call makes a new generator, which every caller disposes through
         /// using.
         /// </summary>
@@ -27,6 +27,7 @@ namespace MELLANIA.Framework
             switch (engine.DBType)
             {
                 case DataBaseType.ACCESS: return new GenerateAccess(engine);
+                case DataBaseType.SQLite: return new GenerateSQLite(engine);
             }
             return new GenerateBase(engine);
         }

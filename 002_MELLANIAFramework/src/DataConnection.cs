@@ -86,6 +86,10 @@ namespace MELLANIA.Framework
                         strProvider = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + _ServerName + "; ";
                     }
                     break;
+                // For SQLite, as for Access, ServerName holds the database file path.
+                case DataBaseType.SQLite:
+                    strProvider = "Data Source=" + _ServerName + ";Version=3;";
+                    break;
                 // For Oracle, ServerName is the data source, and DataBaseName is not used.
                 case DataBaseType.ORACLE:
                     strProvider = "Data Source=" + _ServerName + ";User ID=" + _UserName + ";Password=" + _Password + "; ";

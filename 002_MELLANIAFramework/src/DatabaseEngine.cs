@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
-using MELLANIA.Data;
 using System.IO;
 using System.Data.OracleClient;
 
@@ -61,7 +60,14 @@ namespace MELLANIA.Framework
             m_DataBaseType = conn.DBType;
             _ConfigurationFilepath = string.Empty;
             //创建数据库
-            m_dataBase = new AccessDatabase(conn.ToString(), true);
+            if (conn.DBType == DataBaseType.SQLite)
+            {
+                m_dataBase = new AccessDatabase(DbProviderFactories.GetFactory(ConvertDataBaseTypeToProviderName(conn.DBType)), conn.ToString(), true);
+            }
+            else
+            {
+                m_dataBase = new AccessDatabase(conn.ToString(), true);
+            }
         }
 
         /// <summary>
@@ -108,6 +114,8 @@ namespace MELLANIA.Framework
                     return "System.Data.OracleClient";
                 case DataBaseType.MySQL:
                     return "MySql.Data.MySqlClient";
+                case DataBaseType.SQLite:
+                    return "Mono.Data.Sqlite";
                 default:
                     return "System.Data.SqlClient";
             }

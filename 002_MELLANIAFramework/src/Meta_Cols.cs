@@ -9,7 +9,7 @@ namespace MELLANIA.Framework
         /// Engines are identified by these numbers, and DataConnection chooses its
         /// connection-string format from them.
         /// </summary>
-        ACCESS = 0, MSSQL = 10, ORACLE = 20, MySQL = 30
+        ACCESS = 0, MSSQL = 10, ORACLE = 20, MySQL = 30, SQLite = 40
     }
     /// <summary>
     /// 查询运算符

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using MELLANIA.Data;
 namespace MELLANIA.Framework
 {
      /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
-using MELLANIA.Data;
 
 namespace MELLANIA.Framework
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using MELLANIA.Data;
 
 namespace MELLANIA.Framework
 {
