@@ -1,0 +1,28 @@
+using System.Drawing;
+
+namespace MELLANIA.KaBaoWin
+{
+    /// <summary>
+    /// POS管理：页面内显示frmPOSManage
+    /// </summary>
+    public class UCPOSList : UCListControlBase
+    {
+        private frmPOSManage _frm = null;
+
+        public UCPOSList()
+        {
+            this.Size = new Size(1255, 700);
+            _frm = new frmPOSManage();
+            this.Controls.Add(_frm);
+        }
+
+        /// <summary>
+        /// 数据输出函数
+        /// </summary>
+        public override bool ShowData()
+        {
+            _frm.Show();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Drawing;
+
+namespace MELLANIA.KaBaoWin
+{
+    /// <summary>
+    /// 交易规划：页面内显示frmPlanMark
+    /// </summary>
+    public class UCPlanMark : UCListControlBase
+    {
+        private frmPlanMark _frm = null;
+
+        public UCPlanMark()
+        {
+            this.Size = new Size(1255, 700);
+            _frm = new frmPlanMark();
+            this.Controls.Add(_frm);
+        }
+
+        /// <summary>
+        /// 数据输出函数
+        /// </summary>
+        public override bool ShowData()
+        {
+            _frm.InitForm();
+            _frm.Show();
+            return true;
+        }
+    }
+}
