@@ -21,7 +21,7 @@ namespace MELLANIA.KaBaoWin.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "kabao-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
-            File.Copy(AppDomain.CurrentDomain.BaseDirectory + "MELLANIA.KaBaoWin.ldt", dir + "MELLANIA.KaBaoWin.ldt");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MELLANIA.KaBaoWin.ldt"), dir + "MELLANIA.KaBaoWin.ldt");
             Current.Init(dir);
             Current.UserInfo = new UserAccount() { USID = USID, UserName = "demo" };
             return dir;
