@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace MELLANIA.KaBaoWin
+{
+    /// <summary>
+    /// 交易状态选择控件
+    /// </summary>
+    public partial class ucSelectTransState : UserControl
+    {
+        /// <summary>
+        /// 交易状态选择控件
+        /// </summary>
+        public ucSelectTransState()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 绑定数据
+        /// </summary>
+        /// <param name="isShowAll">是否在最前面加一项“全部状态”，其值为-99</param>
+        public void BindData(bool isShowAll)
+        {
+            List<KVItem> list = new List<KVItem>();
+            if (isShowAll)
+                list.Add(new KVItem("==全部状态==", -99));
+            foreach (TransState state in new TransState[] { TransState.Waiting, TransState.Processing, TransState.Succeed, TransState.Cancel, TransState.Delete })
+                list.Add(new KVItem(ShowText.ShowTransState(state), (int)state));
+            this.cbCardList.DisplayMember = "Text";
+            this.cbCardList.ValueMember = "Value";
+            this.cbCardList.DataSource = list;
+        }
+
+        /// <summary>
+        /// 取得或设置选择的交易状态；-99为全部
+        /// </summary>
+        public int Value
+        {
+            set
+            {
+                if (this.cbCardList.DataSource != null)
+                    this.cbCardList.SelectedValue = value;
+            }
+            get
+            {
+                if (this.cbCardList.SelectedItem == null)
+                    return -99;
+                else
+                    return BLLCommon.GetInt(this.cbCardList.SelectedValue.ToString(), -99);
+            }
+        }
+    }
+}
