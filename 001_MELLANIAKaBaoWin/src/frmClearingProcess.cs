@@ -133,7 +133,7 @@ namespace MELLANIA.KaBaoWin
                         accPlan = new MonthlyFeeSummary();
                         accPlan.CID = CID;
                         accPlan.KID = KID;
-                        accPlan.Estate = (int)Estate.Normal;
+                        accPlan.Estate = (int)Estate.Natural;
                         accPlan.AccSDate = sAccDate;
                         accPlan.AccEDate = eAccDate;
                         accPlan.MM = eMonth;
@@ -143,7 +143,7 @@ namespace MELLANIA.KaBaoWin
                         accPlan.BuildDate = DateTime.Now;
                         accPlan.ComboID = bankCard.ServiceCombo;
                         accPlan.ComboName = string.Empty;
-                        accPlan.Estate = (int)Estate.Normal;
+                        accPlan.Estate = (int)Estate.Natural;
                         accPlan.FeeBaseAmt = bankCard.FeeBaseAmt;
                         accPlan.FeeBaseCate = bankCard.FeeBaseCate;
                         accPlan.FeeCate = bankCard.FeeCate;
@@ -177,7 +177,7 @@ namespace MELLANIA.KaBaoWin
                         // Only uncleared rows are updated. If this period's row is already
                         // cleared, no row matches, the count is 0, and the dialog closes with
                         // DialogResult.No.
-                        summary_QIC.Add(MonthlyFeeSummary.TableDataField.IsClearing, Operator.Equal, (int)IsClearing.No);
+                        summary_QIC.Add(MonthlyFeeSummary.TableDataField.IsClearing, Operator.Equal, (int)ClearingState.Waiting);
 
                         if (dal_summary.UpdateDynamic(uic, summary_QIC) <= 0)
                         {
@@ -259,7 +259,7 @@ namespace MELLANIA.KaBaoWin
             // counted as unprocessed.
             int transState = BLLCommon.GetInt(data["TransState"], -99);
             //是否是正常可结帐状态
-            bool isNormal = transState == (int)TransState.Normal;//里面是成功
+            bool isNormal = transState == (int)TransState.Succeed;//里面是成功
 
 
             item.SubItems.Add(BLLCommon.DateTimeToString(BLLCommon.GetDateTime(data["PlanTime"])));
@@ -336,7 +336,7 @@ namespace MELLANIA.KaBaoWin
 
                 // The card is read again here instead of reusing the one from BindData, so a card
                 // deleted or changed since loading is caught before saving.
-                if (bankCard == null || bankCard.Estate != (int)Estate.Normal)
+                if (bankCard == null || bankCard.Estate != (int)Estate.Natural)
                 {
                     Alert.ShowError("您当前要操作的银行卡不存在或已删除！");
                     return;
@@ -398,7 +398,7 @@ namespace MELLANIA.KaBaoWin
                 {
                     // A paid statement is final. A statement that is cleared but unpaid can be
                     // rebuilt and overwritten by this method.
-                    if (accPlan.IsClearing == (int)IsClearing.Payed)
+                    if (accPlan.IsClearing == (int)ClearingState.Pay)
                     {
                         Alert.ShowError("当前银行卡的" + yyyyMM.ToString() + "月份账单已结算，并且已付费。所以无法再重新生成账单。");
                         return;
@@ -410,12 +410,12 @@ namespace MELLANIA.KaBaoWin
                 accPlan.BuildDate = buildDate;
                 accPlan.ComboID = serviceCombo.ComboID;
                 accPlan.ComboName = serviceCombo.ComboName;
-                accPlan.Estate = (int)Estate.Normal;
+                accPlan.Estate = (int)Estate.Natural;
                 accPlan.FeeBaseAmt = bankCard.FeeBaseAmt;
                 accPlan.FeeBaseCate = bankCard.FeeBaseCate;
                 accPlan.FeeCate = bankCard.FeeCate;
                 accPlan.FeeRate = serviceCombo.FeeRate;
-                accPlan.IsClearing = (int)IsClearing.Yes;
+                accPlan.IsClearing = (int)ClearingState.UnPay;
                 accPlan.KID = bankCard.KID;
                 accPlan.LastPayDate = BLLCommon.GetLastPayDate(eAccDate, bankCard.PayDay);
                 //已还款

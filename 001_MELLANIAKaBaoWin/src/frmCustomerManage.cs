@@ -391,8 +391,8 @@ namespace MELLANIA.KaBaoWin
             // Both lookup tables are loaded once, before ShowData, because AddItemToCardList reads
             // them for every row. A bank or plan added while this form is open shows as unknown
             // until the form is reopened.
-            this.bankNameList = this.Current.GetBankNameList();
-            this.comNameList = this.Current.GetKD006NameList();
+            this.bankNameList = Current.GetBankNameList();
+            this.comNameList = Current.GetKD006NameList();
             this.ShowData();
         }
 
@@ -404,7 +404,7 @@ namespace MELLANIA.KaBaoWin
         {
             this.ucLVCustomer.Items.Clear();
 
-            List<CustomerRecord> dataList = this.Current.KD001List;
+            List<CustomerRecord> dataList = Current.KD001List;
             if (dataList != null)
             {
                 for (int i = 0; i < dataList.Count; i++)
@@ -498,7 +498,7 @@ namespace MELLANIA.KaBaoWin
         {
             this.ucLVCardList.Items.Clear();
 
-            List<KaCardRecord> dataList = this.Current.GetKD002ByCID(cid);
+            List<KaCardRecord> dataList = Current.GetKD002ByCID(cid);
             if (dataList != null)
             {
                 for (int i = 0; i < dataList.Count; i++)
@@ -626,7 +626,7 @@ namespace MELLANIA.KaBaoWin
                     {
                         // The connection is disposed when the using block ends, after the list has
                         // been reloaded through it.
-                        using (MELLANIA.Framework.DatabaseEngine db = this.Current.CreateDataBase())
+                        using (MELLANIA.Framework.DatabaseEngine db = Current.CreateDataBase())
                         {
                             MELLANIA.Framework.DALBase<CustomerRecord> dalBase = new MELLANIA.Framework.DALBase<CustomerRecord>(db);
                             MELLANIA.Framework.UpdateItemCollection upColl = new MELLANIA.Framework.UpdateItemCollection();
@@ -641,7 +641,7 @@ namespace MELLANIA.KaBaoWin
                                 // The cached customer list is reloaded on the same connection
                                 // before ShowData runs. ShowData reads KD001List, so it would
                                 // still show the deleted customer without this reload.
-                                this.Current.LoadKD001List(data.USID, db);
+                                Current.LoadKD001List(data.USID, db);
 
                                 
                                 this.ShowData();
@@ -711,7 +711,7 @@ namespace MELLANIA.KaBaoWin
                 {
                     if (Alert.MsgBox("删除确认", "您确定要删除当前银行卡“" + data.KaAsName + "”[" + data.CardNO + "]吗？", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        using (MELLANIA.Framework.DatabaseEngine db = this.Current.CreateDataBase())
+                        using (MELLANIA.Framework.DatabaseEngine db = Current.CreateDataBase())
                         {
                             MELLANIA.Framework.DALBase<KaCardRecord> dalBase = new MELLANIA.Framework.DALBase<KaCardRecord>(db);
                             MELLANIA.Framework.UpdateItemCollection upColl = new MELLANIA.Framework.UpdateItemCollection();
@@ -723,7 +723,7 @@ namespace MELLANIA.KaBaoWin
                             {
                                 // The card list held by Current is cleared before ShowCardData
                                 // reads the customer's cards again through GetKD002ByCID.
-                                this.Current.ClearKD002List();
+                                Current.ClearKD002List();
                                 this.ShowCardData(data.CID);
                             }
                         }

@@ -294,9 +294,9 @@ namespace MELLANIA.KaBaoWin
             int isClearing = BLLCommon.GetInt(selectTran[MonthlyFeeSummary.TableDataField.IsClearing.FieldName], -99);
 
 
-            // Every state below TakeFee, including the unsettled -99, opens the settlement step.
-            // Exactly TakeFee opens fee collection. Any higher state does nothing on open.
-            if (isClearing < (int)ClearingState.TakeFee)
+            // Every state below UnPay, including the unsettled -99, opens the settlement step.
+            // Exactly UnPay opens fee collection. Any higher state does nothing on open.
+            if (isClearing < (int)ClearingState.UnPay)
             {
                 frmClearingProcess frmCP = new frmClearingProcess();
                 int seq = BLLCommon.GetInt(ucLVMain.SelectedItems[0].SubItems[0].Text);
@@ -316,7 +316,7 @@ namespace MELLANIA.KaBaoWin
                     tsmSearch_Click(sender, e);
                 }
             }
-            else if (isClearing == (int)ClearingState.TakeFee)
+            else if (isClearing == (int)ClearingState.UnPay)
             {
                 frmTakeFeeProcess frmCP = new frmTakeFeeProcess();
                 int seq = BLLCommon.GetInt(ucLVMain.SelectedItems[0].SubItems[0].Text);

@@ -191,10 +191,10 @@ namespace MELLANIA.KaBaoWin
                     CKResult ck = BLLAcc.SetTransProcess(tpid);
                     if (ck.Result)
                     {
-                        // Setting TS to Finish makes the next formatting pass show the new state
+                        // Setting TS to Succeed makes the next formatting pass show the new state
                         // text and drop both links. The row does not need to be reloaded.
-                        dgData.Rows[e.RowIndex].Cells["TS"].Value = (int)TransState.Finish;
-                        dgData.Rows[e.RowIndex].Cells["colstate"].Value = (int)TransState.Finish;
+                        dgData.Rows[e.RowIndex].Cells["TS"].Value = (int)TransState.Succeed;
+                        dgData.Rows[e.RowIndex].Cells["colstate"].Value = (int)TransState.Succeed;
                         // -99 is the same marker used when TS cannot be read.
                         dgData.Rows[e.RowIndex].Cells["coldel"].Value = -99;
                         dgData.Rows[e.RowIndex].Cells["colprocess"].Value = -99;
