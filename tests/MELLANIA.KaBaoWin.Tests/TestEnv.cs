@@ -62,7 +62,7 @@ namespace MELLANIA.KaBaoWin.Tests
         /// <summary>Texts of the message boxes answered so far.</summary>
         public static readonly List<string> Messages = new List<string>();
 
-        private static readonly Queue<Action<Form>> s_dialogHandlers = new Queue<Action<Form>>();
+        private static readonly Queue<Func<Form, bool>> s_dialogHandlers = new Queue<Func<Form, bool>>();
 
         /// <summary>The answer given to OK/Cancel message boxes.</summary>
         public static DialogResult MessageAnswer = DialogResult.OK;
@@ -84,6 +84,7 @@ namespace MELLANIA.KaBaoWin.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             Messages.Clear();
             s_dialogHandlers.Clear();
             MessageAnswer = DialogResult.OK;
@@ -95,7 +96,33 @@ namespace MELLANIA.KaBaoWin.Tests
         /// <summary>The next modal dialog that is not a message box is handed to this action.</summary>
         public static void OnNextDialog(Action<Form> handler)
         {
+            s_dialogHandlers.Enqueue(f => { handler(f); return true; });
+        }
+
+        /// <summary>The next modal dialogs are handed to this function until it returns true.</summary>
+        public static void WhenDialog(Func<Form, bool> handler)
+        {
             s_dialogHandlers.Enqueue(handler);
+        }
+
+        /// <summary>Double-clicks a row of a list as the mouse would.</summary>
+        public static void DoubleClick(ListView list, int index)
+        {
+            list.Items[index].Selected = true;
+            System.Drawing.Rectangle r = list.Items[index].Bounds;
+            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 2, r.Y + 2, 0) });
+        }
+
+        /// <summary>Reads a private field of a form, such as one of its controls.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new InvalidOperationException("no field " + name);
         }
 
         /// <summary>Lets the forms handle what is waiting for them.</summary>
@@ -121,28 +148,31 @@ namespace MELLANIA.KaBaoWin.Tests
 
         private static bool s_busy;
 
-        private static readonly HashSet<Form> s_answered = new HashSet<Form>();
-
+        /// <summary>
+        /// Answers the newest modal window: a message box is read and closed; another dialog is
+        /// handed to the next handler, which is kept until it says it is done.
+        /// </summary>
         private static void AnswerModal()
         {
             if (s_busy) return;
             s_busy = true;
             try
             {
+                Form top = null;
                 foreach (Form f in OpenForms())
                 {
-                    if (!f.Visible || !f.Modal) continue;
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text != null)
-                    {
-                        Messages.Add((string)text.GetValue(f));
-                        f.DialogResult = MessageAnswer;
-                    }
-                    else if (s_dialogHandlers.Count > 0 && !s_answered.Contains(f))
-                    {
-                        s_answered.Add(f);
-                        s_dialogHandlers.Dequeue()(f);
-                    }
+                    if (f.Visible && f.Modal) top = f;
+                }
+                if (top == null) return;
+                FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(top));
+                    top.DialogResult = MessageAnswer;
+                }
+                else if (s_dialogHandlers.Count > 0 && s_dialogHandlers.Peek()(top))
+                {
+                    s_dialogHandlers.Dequeue();
                 }
             }
             finally { s_busy = false; }
