@@ -1,5 +1,3 @@
-using MELLANIA.KaBaoWindow;
-
 namespace MELLANIA.KaBaoWin
 {
     partial class frmPlanMark

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MELLANIA.Framework;
-using MELLANIA.KaBaoWindow;
 
 namespace MELLANIA.KaBaoWin
 {
@@ -284,10 +283,11 @@ namespace MELLANIA.KaBaoWin
                 for (int i = 0; i < DataList.Count; i++)
                 {
                     temp = DataList[i];
-                    // Every row is stamped with the chosen customer and the current user and
-                    // session just before insert, so rows added or edited in the dialogs need not
-                    // carry them.
+                    // Every row is stamped with the chosen customer and card and the current user
+                    // and session just before insert, so rows added or edited in the dialogs need
+                    // not carry them.
                     temp.CID = _lastMarkPlanCustomer.CID;
+                    temp.KID = _lastMarkPlanCard.KID;
                     temp.UID = Current.UID;
                     temp.USID = Current.USID;
                     // Empty or null notes are stored as an empty string rather than null.
