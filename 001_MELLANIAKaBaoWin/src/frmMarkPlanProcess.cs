@@ -483,9 +483,9 @@ namespace MELLANIA.KaBaoWin
 			this.columnHeader1.Text = "序号";
 			this.columnHeader1.Width = 40;
 			this.columnHeader2.Text = "费率名称";
-			this.columnHeader2.Width = 100;
+			this.columnHeader2.Width = 80;
 			this.columnHeader3.Text = "刷卡费率";
-			this.columnHeader3.Width = 190;
+			this.columnHeader3.Width = 250;
 			this.columnHeader4.Text = "分配比例";
 			this.columnHeader4.TextAlign = global::System.Windows.Forms.HorizontalAlignment.Right;
 			this.columnHeader4.Width = 60;
@@ -497,10 +497,10 @@ namespace MELLANIA.KaBaoWin
 			this.columnHeader6.Width = 50;
 			this.columnHeader7.Text = "分配金额";
 			this.columnHeader7.TextAlign = global::System.Windows.Forms.HorizontalAlignment.Right;
-			this.columnHeader7.Width = 85;
+			this.columnHeader7.Width = 75;
 			this.columnHeader8.Text = "每笔金额";
 			this.columnHeader8.TextAlign = global::System.Windows.Forms.HorizontalAlignment.Right;
-			this.columnHeader8.Width = 80;
+			this.columnHeader8.Width = 70;
 			this.columnHeader9.Text = "笔数";
 			this.columnHeader9.TextAlign = global::System.Windows.Forms.HorizontalAlignment.Right;
 			this.columnHeader9.Width = 45;
