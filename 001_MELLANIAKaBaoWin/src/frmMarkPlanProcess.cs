@@ -154,7 +154,7 @@ namespace MELLANIA.KaBaoWin
 		/// <summary>
 		/// Makes the plan, day by day from today to the card's payment day. Each day, every rate
 		/// takes up to MaxCount of its swipes; a swipe goes to the rate's merchants in turn, at
-		/// least the merchant's SpaceMin minutes after the card's previous row and inside its hours
+		/// least the merchant's SpaceMin hours (as frmPOSManage shows it) after the card's previous row and inside its hours
 		/// (MinHH to MaxHH); a merchant that is closed by then is skipped, and with none left the
 		/// rate waits for the next day. The day's swipes are preceded by one repayment of their sum
 		/// at the day's start (the earliest MinHH, or now for today). Swipes that find no day stay
@@ -199,7 +199,7 @@ namespace MELLANIA.KaBaoWin
 						for (int j = 0; j < posList.Count && pos == null; j++)
 						{
 							PosTerminal p = posList[(turn[i] + j) % posList.Count];
-							time = cursor.AddMinutes(p.SpaceMin);
+							time = cursor.AddHours(p.SpaceMin);
 							if (time < day.AddHours(p.MinHH))
 							{
 								time = day.AddHours(p.MinHH);
