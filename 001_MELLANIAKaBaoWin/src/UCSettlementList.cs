@@ -25,9 +25,9 @@ namespace MELLANIA.KaBaoWin
             this.ucSelectCustomer1.BindData(true);
             this.ucSelectCard1.BindData(true, "");
             this.ucSelectMonth1.BindData();
-            // Default to the previous month, time stripped, so the first query covers the most
-            // recently closed statement month.
-            this.ucSelectMonth1.Value = DateTime.Now.AddMonths(-1).Date;//默认往前一个月
+            // Default to the previous month, dated to its first day as the month list's values
+            // are, so the first query covers the most recently closed statement month.
+            this.ucSelectMonth1.Value = BLLCommon.GetMonthFristDay(DateTime.Now).AddMonths(-1);//默认往前一个月
             return true;
         }
 

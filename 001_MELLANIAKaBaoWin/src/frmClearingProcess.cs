@@ -91,6 +91,8 @@ namespace MELLANIA.KaBaoWin
 
                 //账单日期
                 this.lblMonth.Text = BLLCommon.DateToString(sAccDate) + "~" + BLLCommon.DateToString(eAccDate);
+                //客户名称
+                this.lblCName.Text = CName;
                 //银行卡
                 this.lblKaAsName.Text = bankCard.KaAsName;
                 //服务套餐
@@ -264,7 +266,7 @@ namespace MELLANIA.KaBaoWin
 
             item.SubItems.Add(BLLCommon.DateTimeToString(BLLCommon.GetDateTime(data["PlanTime"])));
             decimal _inpAmt = BLLCommon.GetDecimal(data["PlanInpAmt"]);
-            decimal _outAmt = BLLCommon.GetDecimal(data["PlanInpAmt"]);
+            decimal _outAmt = BLLCommon.GetDecimal(data["PlanOutAmt"]);
 
             decimal _posFee = BLLCommon.GetDecimal(data["PosFee"]);
             inpAmt += _inpAmt;//总的还款金额
@@ -273,7 +275,7 @@ namespace MELLANIA.KaBaoWin
 
 
             item.SubItems.Add(BLLCommon.MoneyToString(_inpAmt, false));
-            item.SubItems.Add(BLLCommon.MoneyToString(_inpAmt, false));
+            item.SubItems.Add(BLLCommon.MoneyToString(_outAmt, false));
             item.SubItems.Add(BLLCommon.MoneyToString(_posFee, false));
 
             item.SubItems.Add(data["PoAsName"].ToString());
@@ -283,7 +285,7 @@ namespace MELLANIA.KaBaoWin
 
             // Rows that are not Normal get the alternate style. The settlement message refers to
             // these as the red rows.
-            item = BLLCommon.SetListViewItemStyle(!isNormal, item);
+            item = BLLCommon.SetListViewItemStyle(isNormal, item);
 
             if (isNormal == false)
                 noNormalCount++;

@@ -195,9 +195,6 @@ namespace MELLANIA.KaBaoWin
                         // text and drop both links. The row does not need to be reloaded.
                         dgData.Rows[e.RowIndex].Cells["TS"].Value = (int)TransState.Succeed;
                         dgData.Rows[e.RowIndex].Cells["colstate"].Value = (int)TransState.Succeed;
-                        // -99 is the same marker used when TS cannot be read.
-                        dgData.Rows[e.RowIndex].Cells["coldel"].Value = -99;
-                        dgData.Rows[e.RowIndex].Cells["colprocess"].Value = -99;
                     }
                     // The result message is shown whether the call succeeded or failed. Only the
                     // icon differs.
@@ -227,8 +224,6 @@ namespace MELLANIA.KaBaoWin
                         // Same in-place refresh as for processing, but the row moves to Delete.
                         dgData.Rows[e.RowIndex].Cells["TS"].Value = (int)TransState.Delete;
                         dgData.Rows[e.RowIndex].Cells["colstate"].Value = (int)TransState.Delete;
-                        dgData.Rows[e.RowIndex].Cells["coldel"].Value = -99;
-                        dgData.Rows[e.RowIndex].Cells["colprocess"].Value = -99;
                     }
                     Alert.MsgBox(ck.ErrorMsg, ck.Result ? MessageBoxIcon.Information : MessageBoxIcon.Error);
                 }

@@ -22,6 +22,25 @@ namespace MELLANIA.KaBaoWin
             }
         }
 
+        private int pendingSelectRow = -1;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // A row selected before the list had a window raised no ItemSelectionChanged; it is
+            // raised once the list has finished showing, so the owner shows the selected row.
+            int index = pendingSelectRow;
+            pendingSelectRow = -1;
+            if (index >= 0)
+            {
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (index < this.Items.Count && this.SelectedItems.Count > 0 && this.Items[index].Selected)
+                        this.OnItemSelectionChanged(new ListViewItemSelectionChangedEventArgs(this.Items[index], index, true));
+                });
+            }
+        }
+
         /// <summary>
         /// 选中指定行
         /// </summary>
@@ -29,6 +48,8 @@ namespace MELLANIA.KaBaoWin
         {
             if (index < 0 || index >= this.Items.Count)
                 return;
+            if (!this.IsHandleCreated)
+                pendingSelectRow = index;
             this.SelectedItems.Clear();
             this.Items[index].Selected = true;
             this.Items[index].Focused = true;
