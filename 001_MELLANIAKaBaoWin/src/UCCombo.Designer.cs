@@ -27,7 +27,7 @@ namespace MELLANIA.KaBaoWin
             this.lblName.AutoSize = true;
             this.lblName.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblName.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblName.Location = new System.Drawing.Point(8, 18);
+            this.lblName.Location = new System.Drawing.Point(8, 14);
             this.lblName.Name = "lblName";
             this.lblName.Size = new System.Drawing.Size(40, 16);
             this.lblName.TabIndex = 1;
@@ -38,7 +38,7 @@ namespace MELLANIA.KaBaoWin
             // 
             this.lblRate.AutoSize = true;
             this.lblRate.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblRate.Location = new System.Drawing.Point(9, 37);
+            this.lblRate.Location = new System.Drawing.Point(9, 33);
             this.lblRate.Name = "lblRate";
             this.lblRate.Size = new System.Drawing.Size(71, 12);
             this.lblRate.TabIndex = 2;
@@ -69,7 +69,7 @@ namespace MELLANIA.KaBaoWin
             this.Controls.Add(this.lblName);
             this.Cursor = System.Windows.Forms.Cursors.Hand;
             this.Name = "UCCombo";
-            this.Size = new System.Drawing.Size(170, 55);
+            this.Size = new System.Drawing.Size(170, 50);
             this.Click += new System.EventHandler(this.lbl_Click);
             this.ResumeLayout(false);
             this.PerformLayout();
