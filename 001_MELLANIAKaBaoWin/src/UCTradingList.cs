@@ -179,7 +179,7 @@ namespace MELLANIA.KaBaoWin
                     frm.Msg = "序号：" + seq.ToString() +
                               "\r\n客户：" + cname + "\r\n银行卡：" + kaAsName +
                               "\r\n交易时间：" + BLLCommon.DateTimeToString(planTime) +
-                              "\r\n" + (cate == TransCate.Trading ? "消费金额：" : "还款金额：") + (cate == TransCate.Trading ? BLLCommon.MoneyToString(planOutAmt) : BLLCommon.MoneyToString(planInpAmt)) + " 元";
+                              "\r\n" + (cate == TransCate.POS ? "消费金额：" : "还款金额：") + (cate == TransCate.POS ? BLLCommon.MoneyToString(planOutAmt) : BLLCommon.MoneyToString(planInpAmt)) + " 元";
 
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
