@@ -85,18 +85,18 @@ namespace MELLANIA.KaBaoWin
             {
                 Task.Factory.StartNew(() =>
                 {
-                    SetClose(list);
+                    SetProcess(list, false);
                 }, new CancellationTokenSource().Token, TaskCreationOptions.None, _syncContextTaskScheduler).Wait();
             }
             else//成功处理请求结果
             {
-                // Only Success restores the controls; any other non-Error Cate skips that but
+                // Only Success closes the form; any other non-Error Cate skips that but
                 // still raises PostRequestEnd.
                 if (pEvent.Cate == InfoCate.Success)
                 {
                     Task.Factory.StartNew(() =>
                     {
-                        SetProcess(list, false);
+                        SetClose(list);
                     }, new CancellationTokenSource().Token, TaskCreationOptions.None, _syncContextTaskScheduler).Wait();
                 }
 
@@ -130,7 +130,7 @@ namespace MELLANIA.KaBaoWin
                 if (list[i].Name == _thisFormName)
                 {
                     // Only a matching control that is a frmLogin gets closed; with any other form
-                    // a failure leaves the controls disabled.
+                    // a success leaves the controls disabled.
                     frmLogin win = list[i] as frmLogin;
                     if (win != null)
                     {

@@ -83,7 +83,7 @@ namespace MELLANIA.KaBaoWin
 
         public static bool Init(string basePath) {
             m_path = basePath;
-            baseURL = "http://kb.example";
+            baseURL = Properties.Settings.Default.BaseURL.TrimEnd('/');
             m_hc = new HttpClient(Encoding.UTF8, true, true);
             return true;
         }

@@ -12,5 +12,14 @@ namespace MELLANIA.KaBaoWin.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://kb.example")]
+        public string BaseURL {
+            get {
+                return ((string)(this["BaseURL"]));
+            }
+        }
     }
 }
