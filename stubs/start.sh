@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Starts the sign-in stand-in (stubs/SignInStub, not the real sign-in server) on a loopback port,
+# points the built program's settings (BaseURL in MELLANIA.KaBaoWin.exe.config) at it, and runs
+# the program under the display (xvfb-run when there is none). Sign in as demo / 123456.
+set -eu
+cd "$(dirname "$0")/.."
+port=${PORT:-8765}
+exe=001_MELLANIAKaBaoWin/bin/Debug/net48/MELLANIA.KaBaoWin.exe
+mono stubs/SignInStub/bin/Debug/net48/SignInStub.exe "$port" &
+stub=$!
+trap 'kill $stub' EXIT
+sed -i "s#<value>http[^<]*</value>#<value>http://127.0.0.1:$port</value>#" "$exe.config"
+export MONO_IOMAP=all
+if [[ -n "${DISPLAY:-}" ]]; then mono "$exe"; else xvfb-run -a mono "$exe"; fi
