@@ -67,36 +67,61 @@ namespace MELLANIA.KaBaoWin.Tests
         /// <summary>The answer given to OK/Cancel message boxes.</summary>
         public static DialogResult MessageAnswer = DialogResult.OK;
 
+        /// <summary>
+        /// Runs the body on the one UI thread that every test shares (the synchronization context
+        /// that the program's tasks post to belongs to it), and waits for it.
+        /// </summary>
         public static void Run(Action body)
         {
+            StartUiThread();
+            Messages.Clear();
+            s_dialogHandlers.Clear();
+            MessageAnswer = DialogResult.OK;
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEvent done = new ManualResetEvent(false);
+            s_ui.BeginInvoke((MethodInvoker)delegate
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
-                timer.Tick += (s, e) => AnswerModal();
-                timer.Start();
                 try { body(); }
                 catch (Exception ex) { error = ex; }
                 finally
                 {
-                    timer.Stop();
                     foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            Messages.Clear();
-            s_dialogHandlers.Clear();
-            MessageAnswer = DialogResult.OK;
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("the forms did not finish");
+            if (!done.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("the forms did not finish");
             if (error != null) throw new Exception(error.Message, error);
         }
 
-        /// <summary>The next modal dialog that is not a message box is handed to this action.</summary>
+        private static Control s_ui;
+
+        private static void StartUiThread()
+        {
+            if (s_ui != null) return;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                s_ui = new Control();
+                s_ui.CreateControl();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 50 };
+                timer.Tick += (s, e) => AnswerModal();
+                timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        /// <summary>
+        /// The next modal dialog that is not a message box is handed to this action, posted to
+        /// run after the check that found it, so that a message box it opens is answered too.
+        /// </summary>
         public static void OnNextDialog(Action<Form> handler)
         {
-            s_dialogHandlers.Enqueue(f => { handler(f); return true; });
+            s_dialogHandlers.Enqueue(f => { f.BeginInvoke(handler, f); return true; });
         }
 
         /// <summary>The next modal dialogs are handed to this function until it returns true.</summary>
