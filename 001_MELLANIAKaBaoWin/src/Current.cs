@@ -689,6 +689,7 @@ namespace MELLANIA.KaBaoWin
             // Unlike the other loaders, fee packages are not filtered by Estate.
             items.Add(ComboFeeRecord.TableDataField.USID, Operator.Equal, USID);
             KD006List = DALHelper.SelectDynamic<ComboFeeRecord>(engine, items);
+            comNameList = null;
             return KD006List.Count;
         }
 
@@ -703,8 +704,8 @@ namespace MELLANIA.KaBaoWin
         /// <param name="comboID"></param>
         public static string GetComboName(string comboID)
         {
-            // The package-name cache is built once and is not rebuilt when LoadKD006List runs
-            // again. If it is built before the packages load, it stays empty.
+            // The package-name cache is built on first use and dropped by LoadKD006List, so
+            // it follows the loaded packages.
             if (comNameList == null)
             {
                 comNameList = Current.GetKD006NameList();
