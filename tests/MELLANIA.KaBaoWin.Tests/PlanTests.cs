@@ -31,8 +31,8 @@ namespace MELLANIA.KaBaoWin.Tests
         {
             _db = TestEnv.NewUserDb();
             _customer = Samples.Customer(_db, "张三");
+            _rateB = Rate(0.5m, 10m, 0m);     // first: the plan row dialog offers it until told otherwise
             _rateA = Rate(0.6m, 0m, 20m);
-            _rateB = Rate(0.5m, 10m, 0m);
             _a1 = Pos(_rateA, "甲一", 0, 24, 1000m, 5000m, 2);
             _a2 = Pos(_rateA, "甲二", 0, 24, 1000m, 5000m, 2);
             _b1 = Pos(_rateB, "乙一", 8, 10, 500m, 3000m, 1);
