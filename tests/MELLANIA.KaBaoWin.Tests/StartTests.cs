@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MELLANIA.Framework;
 using Xunit;
@@ -77,6 +79,55 @@ namespace MELLANIA.KaBaoWin.Tests
                 Assert.NotEqual(DialogResult.OK, Load(out isFrist));
             });
             Assert.StartsWith("数据加载失败：", Assert.Single(Ui.Messages));
+        }
+    
+        private static void Click(Control tab)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { EventArgs.Empty });
+        }
+
+        private static Control VisiblePage(Panel panelUC)
+        {
+            return panelUC.Controls.Cast<Control>().Single(c => c.Visible);
+        }
+
+        [Fact]
+        public void TheMainWindowLoadsThenEachTabShowsItsPage()
+        {
+            TestEnv.NewFolder();
+            Ui.Run(() =>
+            {
+                frmMain main = new frmMain();
+                main.Show();
+                Panel panelUC = Ui.Field<Panel>(main, "panelUC");
+                for (int i = 0; i < 100 && panelUC.Controls.Count == 0; i++) Ui.Pump(50);
+                Assert.IsType<UCTradingList>(VisiblePage(panelUC));
+                Assert.True(File.Exists(Current.GetDBPath(TestEnv.USID)));
+
+                string[] tabs = { "tbtnCustomer", "tbtnPos", "tbtnPosFee", "tbtnCombo", "tbtnPlan", "tbtnTransManage", "tbtnSettlement" };
+                Type[] pages = { typeof(UCCustomerList), typeof(UCPOSList), typeof(UCPOSFeeList), typeof(UCComboList), typeof(UCPlanMark), typeof(UCTradingManage), typeof(UCSettlementList) };
+                for (int i = 0; i < tabs.Length; i++)
+                {
+                    Click(Ui.Field<Control>(main, tabs[i]));
+                    Assert.IsType(pages[i], VisiblePage(panelUC));
+                }
+
+                // A customer added on 客户管理 is offered on 每日操作 when the user comes back to it.
+                Click(Ui.Field<Control>(main, "tbtnCustomer"));
+                UCCustomerList customers = (UCCustomerList)VisiblePage(panelUC);
+                Assert.False(customers.IsChange);
+                Ui.OnNextDialog(f =>
+                {
+                    Ui.Field<TextBox>(f, "txtCName").Text = "赵六";
+                    Ui.Field<OKCancelButton>(f, "okCancelButton1").OKButton.PerformClick();
+                });
+                Ui.Field<ToolStripMenuItem>(Ui.Field<frmCustomerManage>(customers, "_frm"), "tsmiAddCustomer").PerformClick();
+                Assert.True(customers.IsChange);
+                Click(Ui.Field<Control>(main, "tbtnEveryDay"));
+                Assert.False(customers.IsChange);
+                ComboBox selector = Ui.Field<ComboBox>(Ui.Field<ucSelectCustomer>(VisiblePage(panelUC), "ucSelectCustomer1"), "cbCardList");
+                Assert.Contains(selector.Items.Cast<object>(), item => selector.GetItemText(item) == "赵六");
+            });
         }
     }
 }
