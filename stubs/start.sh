@@ -11,4 +11,4 @@ stub=$!
 trap 'kill $stub' EXIT
 sed -i "s#<value>http[^<]*</value>#<value>http://127.0.0.1:$port</value>#" "$exe.config"
 export MONO_IOMAP=all
-if [[ -n "${DISPLAY:-}" ]]; then mono "$exe"; else xvfb-run -a mono "$exe"; fi
+if [[ -n "${DISPLAY:-}" ]]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1600x1000x24" mono "$exe"; fi
