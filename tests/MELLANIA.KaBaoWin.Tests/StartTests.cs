@@ -112,6 +112,12 @@ namespace MELLANIA.KaBaoWin.Tests
                     Assert.IsType(pages[i], VisiblePage(panelUC));
                 }
 
+                // The close link hides the window to the tray, and the tray menu's 打开卡宝 brings it back.
+                Click(Ui.Field<Control>(main, "ucLinkClose"));
+                Assert.False(main.Visible);
+                Ui.Field<ToolStripMenuItem>(main, "tsmiOpenMain").PerformClick();
+                Assert.True(main.Visible);
+
                 // A customer added on 客户管理 is offered on 每日操作 when the user comes back to it.
                 Click(Ui.Field<Control>(main, "tbtnCustomer"));
                 UCCustomerList customers = (UCCustomerList)VisiblePage(panelUC);
