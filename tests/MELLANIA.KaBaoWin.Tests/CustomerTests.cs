@@ -172,7 +172,7 @@ namespace MELLANIA.KaBaoWin.Tests
 
                 Ui.MessageAnswer = DialogResult.No;
                 Menu(frm, "tsmiDelCustomer");
-                Assert.Equal(1, customers.Items.Count);
+                Assert.Single(customers.Items);
 
                 Ui.MessageAnswer = DialogResult.Yes;
                 cards.Items[0].Selected = true;

@@ -133,6 +133,8 @@ namespace MELLANIA.KaBaoWin.Tests
                 Assert.False(customers.IsChange);
                 ComboBox selector = Ui.Field<ComboBox>(Ui.Field<ucSelectCustomer>(VisiblePage(panelUC), "ucSelectCustomer1"), "cbCardList");
                 Assert.Contains(selector.Items.Cast<object>(), item => selector.GetItemText(item) == "赵六");
+                Ui.Field<NotifyIcon>(main, "notifyIcon1").Visible = false;
+                main.Dispose();
             });
         }
     }
