@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -46,7 +47,21 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public override bool Refresh()
         {
-            return _frm.ShowData();
+            return !_frm.IsDisposed && _frm.ShowData();
+        }
+
+        /// <summary>
+        /// 窗体被“关闭(C)”后，再次显示页面时换上新的窗体
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Visible && _frm.IsDisposed)
+            {
+                _frm = new frmCustomerManage();
+                this.Controls.Add(_frm);
+                _frm.Show();
+            }
         }
     }
 }

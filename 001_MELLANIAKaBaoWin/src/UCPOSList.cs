@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 
 namespace MELLANIA.KaBaoWin
@@ -23,6 +24,20 @@ namespace MELLANIA.KaBaoWin
         {
             _frm.Show();
             return true;
+        }
+
+        /// <summary>
+        /// 窗体被“关闭(C)”后，再次显示页面时换上新的窗体
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Visible && _frm.IsDisposed)
+            {
+                _frm = new frmPOSManage();
+                this.Controls.Add(_frm);
+                ShowData();
+            }
         }
     }
 }

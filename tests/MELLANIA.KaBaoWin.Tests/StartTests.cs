@@ -91,6 +91,15 @@ namespace MELLANIA.KaBaoWin.Tests
             return panelUC.Controls.Cast<Control>().Single(c => c.Visible);
         }
 
+        private static Panel ShowMain(frmMain main)
+        {
+            main.Show();
+            Panel panelUC = Ui.Field<Panel>(main, "panelUC");
+            for (int i = 0; i < 100 && panelUC.Controls.Count == 0; i++) Ui.Pump(50);
+            Assert.IsType<UCTradingList>(VisiblePage(panelUC));
+            return panelUC;
+        }
+
         [Fact]
         public void TheMainWindowLoadsThenEachTabShowsItsPage()
         {
@@ -98,10 +107,7 @@ namespace MELLANIA.KaBaoWin.Tests
             Ui.Run(() =>
             {
                 frmMain main = new frmMain();
-                main.Show();
-                Panel panelUC = Ui.Field<Panel>(main, "panelUC");
-                for (int i = 0; i < 100 && panelUC.Controls.Count == 0; i++) Ui.Pump(50);
-                Assert.IsType<UCTradingList>(VisiblePage(panelUC));
+                Panel panelUC = ShowMain(main);
                 Assert.True(File.Exists(Current.GetDBPath(TestEnv.USID)));
 
                 string[] tabs = { "tbtnCustomer", "tbtnPos", "tbtnPosFee", "tbtnCombo", "tbtnPlan", "tbtnTransManage", "tbtnSettlement" };
@@ -133,6 +139,40 @@ namespace MELLANIA.KaBaoWin.Tests
                 Assert.False(customers.IsChange);
                 ComboBox selector = Ui.Field<ComboBox>(Ui.Field<ucSelectCustomer>(VisiblePage(panelUC), "ucSelectCustomer1"), "cbCardList");
                 Assert.Contains(selector.Items.Cast<object>(), item => selector.GetItemText(item) == "赵六");
+                Ui.Field<NotifyIcon>(main, "notifyIcon1").Visible = false;
+                main.Dispose();
+            });
+        }
+
+        [Fact]
+        public void APageWhoseFormWasClosedShowsANewWorkingFormWhenItsTabIsOpenedAgain()
+        {
+            Samples.Customer(TestEnv.NewUserDb(), "张三");
+            Ui.Run(() =>
+            {
+                frmMain main = new frmMain();
+                Panel panelUC = ShowMain(main);
+                foreach (string tab in new[] { "tbtnPos", "tbtnPlan", "tbtnTransManage", "tbtnCustomer" })
+                {
+                    Click(Ui.Field<Control>(main, tab));
+                    Control page = VisiblePage(panelUC);
+                    Form closed = Ui.Field<Form>(page, "_frm");
+                    Ui.Field<ToolStripMenuItem>(closed, "tsmClose").PerformClick();
+                    Assert.True(closed.IsDisposed);
+                    Click(Ui.Field<Control>(main, "tbtnEveryDay"));
+                    Click(Ui.Field<Control>(main, tab));
+                    Form shown = Ui.Field<Form>(page, "_frm");
+                    Assert.False(shown.IsDisposed);
+                    Assert.True(shown.Visible, tab);
+                }
+
+                // The new 客户管理 form lists the customers and opens its 添加客户 dialog.
+                frmCustomerManage customers = Ui.Field<frmCustomerManage>(VisiblePage(panelUC), "_frm");
+                Assert.Equal("张三", Assert.Single(Ui.Field<ListView>(customers, "ucLVCustomer").Items.Cast<ListViewItem>()).SubItems[1].Text);
+                Form dialog = null;
+                Ui.OnNextDialog(f => { dialog = f; Ui.Field<OKCancelButton>(f, "okCancelButton1").CancelButton.PerformClick(); });
+                Ui.Field<ToolStripMenuItem>(customers, "tsmiAddCustomer").PerformClick();
+                Assert.IsType<frmAddCustomer>(dialog);
                 Ui.Field<NotifyIcon>(main, "notifyIcon1").Visible = false;
                 main.Dispose();
             });
