@@ -66,7 +66,8 @@ namespace MELLANIA.Framework
         }
 
         /// <summary>
-        /// Only sets a flag. The connection is not closed here.
+        /// Called with true, closes and disposes the shared connection. The finalizer passes false
+        /// and leaves the connection, a managed object, to its own finalizer.
         /// </summary>
         public void Dispose(Boolean IsDispose)
         {
@@ -74,6 +75,8 @@ namespace MELLANIA.Framework
                 return;
 
             m_IsDisposable = IsDispose;
+            if (IsDispose)
+                m_conn.Dispose();
         }
 
         public void Dispose()
@@ -84,7 +87,7 @@ namespace MELLANIA.Framework
 
         ~AccessDatabase()
         {
-            Dispose();
+            Dispose(false);
         }
 
 
@@ -133,7 +136,10 @@ namespace MELLANIA.Framework
                 command.Parameters.Clear();
                 foreach (object param in parameterValues)
                 {
-                    command.Parameters.Add(param);
+                    // A plain value is wrapped in a new parameter; a DbParameter is added as it is.
+                    DbParameter parameter = param as DbParameter ?? m_factory.CreateParameter();
+                    if (parameter != param) parameter.Value = param ?? DBNull.Value;
+                    command.Parameters.Add(parameter);
                 }
             }
             return command;
@@ -178,7 +184,10 @@ namespace MELLANIA.Framework
                 command.Parameters.Clear();
                 foreach (object param in parameterValues)
                 {
-                    command.Parameters.Add(param);
+                    // A plain value is wrapped in a new parameter; a DbParameter is added as it is.
+                    DbParameter parameter = param as DbParameter ?? m_factory.CreateParameter();
+                    if (parameter != param) parameter.Value = param ?? DBNull.Value;
+                    command.Parameters.Add(parameter);
                 }
             }
             return command;

@@ -530,16 +530,17 @@ namespace MELLANIA.Framework
         {
             DatabaseEngine sengine;
             // The engine is chosen with the same order as CreateDAL: the transaction's engine
-            // first, then the given engine, then a new default engine.
+            // first, then the given engine, then a new default engine. Only that new engine is
+            // disposed here; the others belong to the caller.
             if (trans == null) if (engine == null) sengine = new DatabaseEngine(); else sengine = engine; else sengine = trans.CurrentDataBaseEngine;
-            using (sengine)
+            using (trans == null && engine == null ? sengine : null)
             {
                 // The extra "[Estate]<>-1" condition skips rows that are already deleted. Deleting
                 // the same key twice therefore returns false the second time.
                 using (DbCommand command = sengine.GetSqlStringCommand("update ["+PrimaryKeyFieldvalue.Field.TableName+"] set [Estate]="+((int)Estate.Delete).ToString()+" where [" + PrimaryKeyFieldvalue.Field.FieldName + "]=@pk and [Estate]<>" + ((int)Estate.Delete).ToString()))
                 {
                     sengine.AddInParameter(command, "pk", PrimaryKeyFieldvalue.Field.FiledType, PrimaryKeyFieldvalue.Value);
-                    return sengine.ExecuteNonQuery(command) > 0;
+                    return (trans == null ? sengine.ExecuteNonQuery(command) : sengine.ExecuteNonQuery(trans.CurrentTransaction, command)) > 0;
                 }
             }
         }

@@ -33,17 +33,14 @@ namespace MELLANIA.Framework
 
         public DatabaseEngine(string configFilePath, bool absolutePath)
         {
-            if (absolutePath)
-            {
-                _ConfigurationFilepath = configFilePath;
-            }
-            else
+            if (!absolutePath)
             {
                 // Joining with a separator and then collapsing doubled backslashes allows the
                 // relative path to begin with a backslash or not.
-                _ConfigurationFilepath = (AppDomain.CurrentDomain.BaseDirectory + "\\" + configFilePath).Replace("\\\\", "\\");
+                configFilePath = (AppDomain.CurrentDomain.BaseDirectory + "\\" + configFilePath).Replace("\\\\", "\\");
             }
-            CreateDataBase(_ConfigurationFilepath);
+            // CreateDataBase sets the shared path only once the file is found.
+            CreateDataBase(configFilePath);
         }
 
         public DatabaseEngine(string DBName) 
@@ -164,8 +161,7 @@ namespace MELLANIA.Framework
             get { return _ConfigurationFilepath; }
             set
             {
-                _ConfigurationFilepath = value;
-                CreateDataBase(_ConfigurationFilepath);
+                CreateDataBase(value);
             }
         }
         #region 操作参数
@@ -520,11 +516,11 @@ namespace MELLANIA.Framework
         /// <param name="disposing"></param>
         public void Dispose(bool IsDispose)
         {
-            if (!m_IsDisposable)
+            if (m_IsDisposable)
                 return;
             m_IsDisposable = IsDispose;
 
-            if (m_dataBase != null)
+            if (IsDispose && m_dataBase != null)
                 m_dataBase.Dispose();
 
         }
@@ -535,7 +531,7 @@ namespace MELLANIA.Framework
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize(true);
+            System.GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -543,7 +539,7 @@ namespace MELLANIA.Framework
         /// </summary>
         ~DatabaseEngine()
         {
-            Dispose();
+            Dispose(false);
         }
 
         #endregion

@@ -69,9 +69,9 @@ namespace MELLANIA.Framework
                 }
                 else
                 {
-                    // A null old value throws here, because Equals is called on it. Boxed values
-                    // compare by value, so 5 and 5 count as unchanged.
-                    if (!dfCollOld[i].Value.Equals(dfCollNew[i].Value))
+                    // A null on either side compares without throwing. Boxed values compare by
+                    // value, so 5 and 5 count as unchanged.
+                    if (!Object.Equals(dfCollOld[i].Value, dfCollNew[i].Value))
                     {
                         upCollection.Add(new UpdateItem(dfCollOld[i].Field, dfCollNew[i].Value));
                     }

@@ -47,13 +47,13 @@ namespace MELLANIA.Framework
 
             if (string.IsNullOrEmpty(tableName)) throw new Exception("表名不能为空。");
             if (PrimaryKey == null) throw new Exception("必须指定主键。");
-            if (orderby == null) orderby = new OrderByItemCollection();
             // Adding the primary key last gives rows with equal sort values a fixed order, so the
-            // inner and outer TOP sets line up. This adds to the caller's collection.
-            orderby.Add(new OrderByItem(PrimaryKey));
+            // inner and outer TOP sets line up. The caller's collection is left as it is.
+            orderby = WithPrimaryKey(orderby, PrimaryKey);
             StringBuilder sql = new StringBuilder(" SELECT ");
             short paramIndex = 0;
-            // If no select list is given, every column of the derived table is returned.
+            // If no select list is given, every column of the derived table is returned. The
+            // columns are read from the derived table "tb", so no table name is written.
             if (selectFields == null || selectFields.Count <= 0)
             {
                 sql.Append(" * ");
@@ -66,7 +66,7 @@ namespace MELLANIA.Framework
                     {
                         sql.Append(",");
                     }
-                    sql.Append(FormatDataFieldString(df, true, false, false));
+                    sql.Append(FormatDataFieldString(df, false, false, false));
                     paramIndex++;
                 }
             }
@@ -120,8 +120,7 @@ namespace MELLANIA.Framework
         {
 
             if (PrimaryKey == null) throw new Exception("必须指定主键。");
-            if (orderby == null) orderby = new OrderByItemCollection();
-            orderby.Add(new OrderByItem(PrimaryKey));
+            orderby = WithPrimaryKey(orderby, PrimaryKey);
             StringBuilder sql = new StringBuilder(" SELECT ");
             StringBuilder fields_start = new StringBuilder();
             StringBuilder fields_end = new StringBuilder();

@@ -476,7 +476,7 @@ namespace MELLANIA.Framework
                     // For the LIKE forms listed here the parameter is always typed as a string,
                     // because the wildcards are joined to it in SQL. Other operators use the
                     // field's own DbType.
-                    if (item.Operation == Operator.Like || item.Operation == Operator.LikeEnd || item.Operation == Operator.LikeStart || item.Operation == Operator.NotLike)
+                    if (item.Operation == Operator.Like || item.Operation == Operator.LikeEnd || item.Operation == Operator.LikeStart || item.Operation == Operator.NotLike || item.Operation == Operator.NotLikeEnd || item.Operation == Operator.NotLikeStart)
                     {
                         // Column-to-column conditions compare against another field, not a
                         // placeholder, so they add no parameter.
@@ -547,6 +547,28 @@ namespace MELLANIA.Framework
             }
 
             return result.ToString();
+        }
+
+        /// <summary>
+        /// A copy of the sort list with the primary key appended last, unless the list already
+        /// sorts by it. The paging builders use it so that the key is never listed twice and the
+        /// caller's collection is not changed.
+        /// </summary>
+        protected OrderByItemCollection WithPrimaryKey(OrderByItemCollection orderby, DataField PrimaryKey)
+        {
+            OrderByItemCollection result = new OrderByItemCollection();
+            bool hasKey = false;
+            if (orderby != null)
+            {
+                foreach (OrderByItem item in orderby)
+                {
+                    hasKey = hasKey || (item.Field.TableName == PrimaryKey.TableName && item.Field.FieldName == PrimaryKey.FieldName);
+                }
+                result.Add(orderby);
+            }
+            if (!hasKey)
+                result.Add(new OrderByItem(PrimaryKey));
+            return result;
         }
 
         /// <summary>
@@ -840,10 +862,10 @@ namespace MELLANIA.Framework
                 throw new Exception("实体不可为NULL");
 
             QueryItemCollection query = new QueryItemCollection();
-            // Every field, including nulls, becomes an equality condition.
+            // Every field becomes an equality condition, and a null field an IS NULL condition.
             foreach (DataFieldValue dfv in metadata.GetFieldsValue())
             {
-                query.Add(dfv.Field, Operator.Equal, dfv.Value);
+                query.Add(dfv.Field, dfv.Value == null ? Operator.IsNull : Operator.Equal, dfv.Value);
             }
 
             return Delete(metadata.GetTableName(), query);
@@ -1276,8 +1298,8 @@ namespace MELLANIA.Framework
 
                     // A CTE is emitted only when every ON column collected for this table was seen
                     // at least twice, because ContainsValue(0) must be false. A column referenced
-                    // once leaves the table without a CTE, even though the joins may still be
-                    // renamed to it below.
+                    // once leaves the table without a CTE, and its joins then use the real table
+                    // under a prefixed alias below.
                     if (onSQL2005)
                     {
                         if (tableColumns[tableAs.Key].Count > 0 && !tableColumns[tableAs.Key].ContainsValue(0))
@@ -1374,11 +1396,11 @@ namespace MELLANIA.Framework
                     }
                     String tableName = join.JoinTable;
 
-                    // With onSQL2005 the join targets the CTE named MELLANIAWithTBL_<table>
-                    // itself. Without it the join keeps the real table and only the alias carries
-                    // the prefix, so the ON-clause rewrite in FormatJoinOnQueryString still
-                    // applies.
-                    if (onSQL2005)
+                    // With onSQL2005 and a CTE written for the table, the join targets the CTE
+                    // named MELLANIAWithTBL_<table> itself. Otherwise the join keeps the real
+                    // table and only the alias carries the prefix, so the ON-clause rewrite in
+                    // FormatJoinOnQueryString still applies.
+                    if (onSQL2005 && withPart.ToString().Contains(FormatTableName(Key_WithTablePrefix + tableName)))
                     {
                         join.JoinTable = Key_WithTablePrefix + join.JoinTable;
 
@@ -1416,6 +1438,7 @@ namespace MELLANIA.Framework
         {
             StringBuilder result = new StringBuilder("SELECT " + polymerization.ToString() + "(" + FormatDataFieldString(field, true, false) + ") ");
             Hashtable tableNames = new Hashtable();
+            tableNames[field.TableName] = field.TableName;
 
             foreach (QueryItem item in query)
             {
@@ -1426,8 +1449,8 @@ namespace MELLANIA.Framework
 
             result = new StringBuilder();
 
-            // FROM lists the distinct tables of the top-level conditions. It falls back to the
-            // aggregated field's table when there are none.
+            // FROM lists the aggregated field's table and the distinct tables of the top-level
+            // conditions.
             if (tableNames.Count > 0)
             {
                 foreach (string tableName in tableNames.Keys)
@@ -1468,12 +1491,9 @@ namespace MELLANIA.Framework
             if (PrimaryKey == null)
                 throw new Exception("必须指定主键。");
 
-            if (orderby == null)
-                orderby = new OrderByItemCollection();
-
             // The primary key is appended as the last sort key so the TOP and NOT IN subqueries
-            // order rows the same way. This changes the caller's collection.
-            orderby.Add(new OrderByItem(PrimaryKey));
+            // order rows the same way. The caller's collection is left as it is.
+            orderby = WithPrimaryKey(orderby, PrimaryKey);
 
             StringBuilder result = new StringBuilder(" SELECT ");
 
@@ -1482,13 +1502,15 @@ namespace MELLANIA.Framework
                 result.Append(" * ");
             else
             {
+                // The outer SELECT reads the derived table "tb", so the columns are written
+                // without the real table name, which is not in scope there.
                 foreach (DataField item in selectFields)
                 {
                     if (index != 0)
                     {
                         result.Append(",");
                     }
-                    result.Append(FormatDataFieldString(item, true, false, false));
+                    result.Append(FormatDataFieldString(item, false, false, false));
 
                     index++;
                 }
@@ -1723,13 +1745,10 @@ namespace MELLANIA.Framework
             // names, not under table-qualified names.
             result.Append(" SELECT ");
 
-            if (orderby == null)
-                orderby = new OrderByItemCollection();
-
-            // The primary key is always appended last to the ordering. This gives both the inner
-            // TOP query and the NOT IN subquery a deterministic order. It also modifies the
-            // caller's collection, or a new one when orderby is null.
-            orderby.Add(new OrderByItem(PrimaryKey));
+            // The primary key is always appended last to the ordering, unless it is there
+            // already. This gives both the inner TOP query and the NOT IN subquery a
+            // deterministic order. The caller's collection is left as it is.
+            orderby = WithPrimaryKey(orderby, PrimaryKey);
 
             StringBuilder selectNames = new StringBuilder();
             StringBuilder selectOutNames = new StringBuilder();
@@ -1790,7 +1809,7 @@ namespace MELLANIA.Framework
                     }
                     String tableName = join.JoinTable;
 
-                    if (onSQL2005)
+                    if (onSQL2005 && withPart.ToString().Contains(FormatTableName(Key_WithTablePrefix + tableName)))
                     {
                         join.JoinTable = Key_WithTablePrefix + join.JoinTable;
 
@@ -1882,7 +1901,7 @@ namespace MELLANIA.Framework
         /// </summary>
         public void Dispose()
         {
-            Dispose(true); GC.SuppressFinalize(true);
+            Dispose(true); GC.SuppressFinalize(this);
         }
         #endregion
     }

@@ -11,8 +11,8 @@ namespace MELLANIA.Framework
     internal class GenerateSQLite : GenerateBase
     {
         /// <summary>
-        /// Only what SQLite writes differently from the base is overridden: the parameter prefix
-        /// and the row limit of a single-table select.
+        /// Only what SQLite writes differently from the base is overridden: the parameter prefix,
+        /// the row limit of a single-table select and the text join in LIKE conditions.
         /// </summary>
         public GenerateSQLite(DatabaseEngine engine)
             : base(engine)
@@ -45,6 +45,13 @@ namespace MELLANIA.Framework
                 command.CommandText = command.CommandText + " LIMIT " + topN.ToString();
             }
             return command;
+        }
+        /// <summary>
+        /// SQLite joins text with ||; + adds numbers, so the base's '%'+ @p +'%' would match nothing.
+        /// </summary>
+        public override string FormatQueryItem(QueryItem item, string parameterName, bool isShowTableName)
+        {
+            return base.FormatQueryItem(item, parameterName, isShowTableName).Replace("'%'+", "'%'||").Replace("+'%'", "||'%'");
         }
     }
 }

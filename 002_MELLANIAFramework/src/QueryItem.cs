@@ -100,11 +100,12 @@ namespace MELLANIA.Framework
         {
             get { return m_valueField; }
             // Assigning a field discards any literal value, so the item cannot hold both kinds of
-            // right-hand side.
+            // right-hand side. Assigning null, as deserialization does for a literal item, keeps
+            // the value.
             set
             {
                 m_valueField = value;
-                m_value = null;
+                if (value != null) m_value = null;
             }
         }
 

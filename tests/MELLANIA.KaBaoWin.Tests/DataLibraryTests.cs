@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Data.Common;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using MELLANIA.Framework;
 using Xunit;
 
@@ -77,6 +80,79 @@ namespace MELLANIA.KaBaoWin.Tests
             Assert.Equal(live.KID, row["KID"]);
             Assert.Equal("王五", row["CName"]);
             Assert.Equal(DBNull.Value, row["IsClearing"]);
+        }
+
+        [Fact]
+        public void PlainValuesAreTakenAsParameters()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            CustomerRecord c = Samples.Customer(engine, "张三");
+            DataSet ds = engine.ExecuteDataSet((DbTransaction)null, CommandType.Text, "select CName from kd001 where CID=?", c.CID);
+            Assert.Equal("张三", Assert.Single(ds.Tables[0].Rows.Cast<DataRow>())["CName"]);
+        }
+
+        [Fact]
+        public void DisposingAnEngineClosesItsConnectionButDeleteLeavesACallersEngineOpen()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            CustomerRecord c = Samples.Customer(engine, "张三");
+            Transaction t = new Transaction(engine);
+            t.BeginTransaction();
+            Assert.True(DALHelper.Delete(t, null, new DataFieldValue(CustomerRecord.TableDataField.CID, c.CID)));
+            t.Commit();
+            Assert.Equal(-1, DALHelper.Select<CustomerRecord>(engine, c.CID).Estate);
+
+            DbConnection conn = engine.CurrentConnection;
+            engine.Dispose();
+            Assert.Equal(ConnectionState.Closed, conn.State);
+        }
+
+        /// <summary>A customer read as stored: a NULL note stays null.</summary>
+        public class StoredCustomer : CustomerRecord
+        {
+            public override void SetValue(IDataReader dr)
+            {
+                base.SetValue(dr);
+                if (dr["Notes"] == DBNull.Value) this.Notes = null;
+            }
+        }
+
+        [Fact]
+        public void RowsWithANullColumnAreUpdatedAndDeleted()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            CustomerRecord c = Samples.Customer(engine, "张三");
+            c.Notes = null;
+            Assert.True(DALHelper.Update<CustomerRecord>(engine, c));
+
+            DemandUpdate<StoredCustomer> du = new DemandUpdate<StoredCustomer>(engine);
+            StoredCustomer s = du.SelectByPrimaryKey(CustomerRecord.TableDataField.CID, c.CID);
+            s.CName = "李四";
+            Assert.True(du.Update(s));
+            Assert.Equal("李四", DALHelper.Select<CustomerRecord>(engine, c.CID).CName);
+
+            Assert.Equal(1, new DALBase<StoredCustomer>(engine).Delete(s));
+            Assert.Null(DALHelper.Select<CustomerRecord>(engine, c.CID));
+        }
+
+        [Fact]
+        public void ALiteralConditionKeepsItsValueThroughADataContractRoundTrip()
+        {
+            DataContractSerializer dcs = new DataContractSerializer(typeof(QueryItem));
+            MemoryStream ms = new MemoryStream();
+            dcs.WriteObject(ms, new QueryItem(CustomerRecord.TableDataField.CName, Operator.Equal, "张三"));
+            ms.Position = 0;
+            QueryItem read = (QueryItem)dcs.ReadObject(ms);
+            Assert.Equal("张三", read.Value);
+        }
+
+        [Fact]
+        public void LikeConditionsMatchOnSQLite()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            Samples.Customer(engine, "张三丰");
+            Assert.Single(DALHelper.SelectDynamic<CustomerRecord>(engine, new QueryItemCollection(CustomerRecord.TableDataField.CName, Operator.Like, "三")));
+            Assert.Empty(DALHelper.SelectDynamic<CustomerRecord>(engine, new QueryItemCollection(CustomerRecord.TableDataField.CName, Operator.NotLikeStart, "丰")));
         }
     }
 }
