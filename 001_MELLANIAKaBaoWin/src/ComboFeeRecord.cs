@@ -120,11 +120,10 @@ namespace MELLANIA.KaBaoWin {
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<kd006>");
-            // Values are concatenated without XML escaping, so a name containing < or & yields
-            // malformed XML.
-            sb.AppendLine("<ComboID>" + ComboID + "</ComboID>");
-            sb.AppendLine("<USID>" + USID + "</USID>");
-            sb.AppendLine("<ComboName>" + ComboName + "</ComboName>");
+            // Text values are XML-escaped, so a name containing < or & stays well-formed.
+            sb.AppendLine("<ComboID>" + System.Security.SecurityElement.Escape(ComboID) + "</ComboID>");
+            sb.AppendLine("<USID>" + System.Security.SecurityElement.Escape(USID) + "</USID>");
+            sb.AppendLine("<ComboName>" + System.Security.SecurityElement.Escape(ComboName) + "</ComboName>");
             sb.AppendLine("<ComboLevel>" + ComboLevel + "</ComboLevel>");
             // Decimal text uses the current culture, so 12.5 may be written as 12,5 on some
             // systems.

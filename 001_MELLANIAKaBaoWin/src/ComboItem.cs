@@ -245,13 +245,13 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public string ToXML()
         {
-            // Values are concatenated without escaping, so a field holding '<' or '&' yields
-            // malformed XML; AmtRate and the ints use the current culture's ToString.
+            // Text values are XML-escaped, so a field holding '<' or '&' stays well-formed; AmtRate
+            // and the ints use the current culture's ToString.
             StringBuilder newXML = new StringBuilder();
             newXML.AppendLine("<kd008>");
-            newXML.AppendLine("<ComboID>" + this.ComboID + "</ComboID>");
-            newXML.AppendLine("<RateID>" + this.RateID + "</RateID>");
-            newXML.AppendLine("<USID>" + this.USID + "</USID>");
+            newXML.AppendLine("<ComboID>" + System.Security.SecurityElement.Escape(this.ComboID) + "</ComboID>");
+            newXML.AppendLine("<RateID>" + System.Security.SecurityElement.Escape(this.RateID) + "</RateID>");
+            newXML.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>");
             newXML.AppendLine("<AmtRate>" + this.AmtRate + "</AmtRate>");
             newXML.AppendLine("<MaxCount>" + this.MaxCount + "</MaxCount>");
             newXML.AppendLine("<Estate>" + this.Estate + "</Estate>");

@@ -417,30 +417,28 @@ namespace MELLANIA.KaBaoWin
 
         #region Extend
         /// <summary>
-        /// A newly constructed object has a null RateID and throws NullReferenceException here.
-        /// After either SetValue call RateID is never null, because DBNull is turned into an empty
-        /// string.
+        /// Returns RateID, or string.Empty while it is null on a newly constructed object.
         /// </summary>
         public override string ToString()
         {
-            return this.RateID.ToString();
+            return this.RateID ?? string.Empty;
         }
 
         #endregion
 
         /// <summary>
         /// Writes one element named after the table, with one child per column on its own line.
-        /// Null strings give empty elements. Decimals keep their scale, so 0.60m writes as 0.60.
-        /// Numbers use the current culture's decimal separator.
+        /// Text values are XML-escaped; null strings give empty elements. Decimals keep their
+        /// scale, so 0.60m writes as 0.60. Numbers use the current culture's decimal separator.
         /// </summary>
         public string ToXML()
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<kd007_kd008>");
-            sb.AppendLine("<ComboID>" + ComboID + "</ComboID>");
-            sb.AppendLine("<RateID>" + RateID + "</RateID>");
-            sb.AppendLine("<RateName>" + RateName + "</RateName>");
-            sb.AppendLine("<USID>" + USID + "</USID>");
+            sb.AppendLine("<ComboID>" + System.Security.SecurityElement.Escape(ComboID) + "</ComboID>");
+            sb.AppendLine("<RateID>" + System.Security.SecurityElement.Escape(RateID) + "</RateID>");
+            sb.AppendLine("<RateName>" + System.Security.SecurityElement.Escape(RateName) + "</RateName>");
+            sb.AppendLine("<USID>" + System.Security.SecurityElement.Escape(USID) + "</USID>");
             sb.AppendLine("<POSFeeRate>" + POSFeeRate + "</POSFeeRate>");
             sb.AppendLine("<MinAmt>" + MinAmt + "</MinAmt>");
             sb.AppendLine("<MaxAmt>" + MaxAmt + "</MaxAmt>");

@@ -326,9 +326,8 @@ namespace MELLANIA.KaBaoWin
 		/// <returns></returns>
 		public override string ToString()
 		{
-			// Returns the card number. CID must be set first, because calling ToString on a null
-			// CID throws.
-			return this.CID.ToString();
+			// Returns the customer ID, or string.Empty while CID is null.
+			return this.CID ?? string.Empty;
 		}
 
 		/// <summary>
@@ -338,18 +337,18 @@ namespace MELLANIA.KaBaoWin
 		public string ToXML()
 		{
 			// The element names repeat the table and column names, with vc for the version. Values
-			// are appended as plain text through string concatenation.
+			// are appended through string concatenation, text values XML-escaped.
 			System.Text.StringBuilder str = new System.Text.StringBuilder();
 			str.AppendLine("<kd001>");
-			str.AppendLine("<CID>" + this.CID + "</CID>");
-			str.AppendLine("<USID>" + this.USID + "</USID>");
+			str.AppendLine("<CID>" + System.Security.SecurityElement.Escape(this.CID) + "</CID>");
+			str.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>");
 			str.AppendLine("<UID>" + this.UID + "</UID>");
-			str.AppendLine("<CName>" + this.CName + "</CName>");
-			str.AppendLine("<CPhone>" + this.CPhone + "</CPhone>");
-			str.AppendLine("<IDNumber>" + this.IDNumber + "</IDNumber>");
-			str.AppendLine("<Sex>" + this.Sex + "</Sex>");
-			str.AppendLine("<Salesman>" + this.Salesman + "</Salesman>");
-			str.AppendLine("<Notes>" + this.Notes + "</Notes>");
+			str.AppendLine("<CName>" + System.Security.SecurityElement.Escape(this.CName) + "</CName>");
+			str.AppendLine("<CPhone>" + System.Security.SecurityElement.Escape(this.CPhone) + "</CPhone>");
+			str.AppendLine("<IDNumber>" + System.Security.SecurityElement.Escape(this.IDNumber) + "</IDNumber>");
+			str.AppendLine("<Sex>" + System.Security.SecurityElement.Escape(this.Sex) + "</Sex>");
+			str.AppendLine("<Salesman>" + System.Security.SecurityElement.Escape(this.Salesman) + "</Salesman>");
+			str.AppendLine("<Notes>" + System.Security.SecurityElement.Escape(this.Notes) + "</Notes>");
 			// Dates and integers are turned into text by the default ToString, so their format
 			// follows the current culture.
 			str.AppendLine("<CreateDate>" + this.CreateDate + "</CreateDate>");

@@ -606,18 +606,17 @@ namespace MELLANIA.KaBaoWin
 
         public override string ToString()
         {
-            // This throws NullReferenceException if KID was never assigned. After either SetValue
-            // overload, KID is at least string.Empty.
-            return this.KID.ToString();
+            // string.Empty if KID was never assigned.
+            return this.KID ?? string.Empty;
         }
 
         #endregion
 
         /// <summary>
         /// Builds one element per column, in the same order as GetFields, each on its own line,
-        /// inside a "kd002" root. Values are joined into the text exactly as they are. Decimal and
-        /// DateTime values are formatted with their default ToString, so the output follows the
-        /// current culture. For example, 12.50M and 1900-01-01 take the thread culture's decimal
+        /// inside a "kd002" root. Text values are XML-escaped, the others joined in as they are.
+        /// Decimal and DateTime values are formatted with their default ToString, so the output
+        /// follows the current culture. For example, 12.50M and 1900-01-01 take the thread culture's decimal
         /// separator and date pattern.
         /// </summary>
         public string ToXML()
@@ -625,15 +624,15 @@ namespace MELLANIA.KaBaoWin
             System.Text.StringBuilder str = new System.Text.StringBuilder();
             // The root tag is the table name, the same as GetTableName.
             str.AppendLine("<kd002>");
-            str.AppendLine("<KID>" + this.KID + "</KID>");
-            str.AppendLine("<USID>" + this.USID + "</USID>");
+            str.AppendLine("<KID>" + System.Security.SecurityElement.Escape(this.KID) + "</KID>");
+            str.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>");
             str.AppendLine("<UID>" + this.UID + "</UID>");
-            str.AppendLine("<CID>" + this.CID + "</CID>");
+            str.AppendLine("<CID>" + System.Security.SecurityElement.Escape(this.CID) + "</CID>");
             str.AppendLine("<KaCate>" + this.KaCate + "</KaCate>");
             str.AppendLine("<BankID>" + this.BankID + "</BankID>");
-            str.AppendLine("<BankName>" + this.BankName + "</BankName>");
-            str.AppendLine("<CardNO>" + this.CardNO + "</CardNO>");
-            str.AppendLine("<KaAsName>" + this.KaAsName + "</KaAsName>");
+            str.AppendLine("<BankName>" + System.Security.SecurityElement.Escape(this.BankName) + "</BankName>");
+            str.AppendLine("<CardNO>" + System.Security.SecurityElement.Escape(this.CardNO) + "</CardNO>");
+            str.AppendLine("<KaAsName>" + System.Security.SecurityElement.Escape(this.KaAsName) + "</KaAsName>");
             str.AppendLine("<Amt>" + this.Amt + "</Amt>");
             str.AppendLine("<InitAmt>" + this.InitAmt + "</InitAmt>");
             str.AppendLine("<KeepAmt>" + this.KeepAmt + "</KeepAmt>");
@@ -642,22 +641,22 @@ namespace MELLANIA.KaBaoWin
             str.AppendLine("<AccDay>" + this.AccDay + "</AccDay>");
             str.AppendLine("<FeeAccDay>" + this.FeeAccDay + "</FeeAccDay>");
             str.AppendLine("<PayDay>" + this.PayDay + "</PayDay>");
-            str.AppendLine("<BindMobile>" + this.BindMobile + "</BindMobile>");
-            str.AppendLine("<EBankUserName>" + this.EBankUserName + "</EBankUserName>");
-            str.AppendLine("<EBankPwd>" + this.EBankPwd + "</EBankPwd>");
-            str.AppendLine("<TransPwd>" + this.TransPwd + "</TransPwd>");
-            str.AppendLine("<QueryPwd>" + this.QueryPwd + "</QueryPwd>");
+            str.AppendLine("<BindMobile>" + System.Security.SecurityElement.Escape(this.BindMobile) + "</BindMobile>");
+            str.AppendLine("<EBankUserName>" + System.Security.SecurityElement.Escape(this.EBankUserName) + "</EBankUserName>");
+            str.AppendLine("<EBankPwd>" + System.Security.SecurityElement.Escape(this.EBankPwd) + "</EBankPwd>");
+            str.AppendLine("<TransPwd>" + System.Security.SecurityElement.Escape(this.TransPwd) + "</TransPwd>");
+            str.AppendLine("<QueryPwd>" + System.Security.SecurityElement.Escape(this.QueryPwd) + "</QueryPwd>");
             str.AppendLine("<TempAmt>" + this.TempAmt + "</TempAmt>");
             // A NULL date that was read in through SetValue is written out as 1900-01-01, not left
             // empty.
             str.AppendLine("<TempAmtEndDate>" + this.TempAmtEndDate + "</TempAmtEndDate>");
             str.AppendLine("<IsUDun>" + this.IsUDun + "</IsUDun>");
             str.AppendLine("<ReceiveCardDate>" + this.ReceiveCardDate + "</ReceiveCardDate>");
-            str.AppendLine("<ServiceCombo>" + this.ServiceCombo + "</ServiceCombo>");
+            str.AppendLine("<ServiceCombo>" + System.Security.SecurityElement.Escape(this.ServiceCombo) + "</ServiceCombo>");
             str.AppendLine("<FeeBaseCate>" + this.FeeBaseCate + "</FeeBaseCate>");
             str.AppendLine("<FeeBaseAmt>" + this.FeeBaseAmt + "</FeeBaseAmt>");
             str.AppendLine("<FeeCate>" + this.FeeCate + "</FeeCate>");
-            str.AppendLine("<Notes>" + this.Notes + "</Notes>");
+            str.AppendLine("<Notes>" + System.Security.SecurityElement.Escape(this.Notes) + "</Notes>");
             str.AppendLine("<KaState>" + this.KaState + "</KaState>");
             str.AppendLine("<CreateDate>" + this.CreateDate + "</CreateDate>");
             str.AppendLine("<UpdateDate>" + this.UpdateDate + "</UpdateDate>");

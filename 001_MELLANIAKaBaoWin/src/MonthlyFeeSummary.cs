@@ -400,16 +400,16 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public string ToXML()
         {
-            // Values are concatenated with their default ToString, not escaped. Dates and decimals
-            // therefore follow the current culture, for example a comma decimal separator under
-            // some cultures.
+            // Values are concatenated with their default ToString, text values XML-escaped. Dates
+            // and decimals therefore follow the current culture, for example a comma decimal
+            // separator under some cultures.
             StringBuilder sb=new StringBuilder();
             sb.AppendLine("<kd005>");
-            sb.AppendLine("<KID>"+this.KID+"</KID>");
+            sb.AppendLine("<KID>"+System.Security.SecurityElement.Escape(this.KID)+"</KID>");
             sb.AppendLine("<YYYYMM>"+this.YYYYMM+"</YYYYMM>");
             sb.AppendLine("<YYYY>"+this.YYYY+"</YYYY>");
             sb.AppendLine("<MM>"+this.MM+"</MM>");
-            sb.AppendLine("<CID>"+this.CID+"</CID>");
+            sb.AppendLine("<CID>"+System.Security.SecurityElement.Escape(this.CID)+"</CID>");
             // NULL dates loaded from the database appear here as the 1900-01-01 sentinel formatted
             // in the current culture, not as an empty element.
             sb.AppendLine("<LastPayDate>"+this.LastPayDate+"</LastPayDate>");
@@ -421,8 +421,8 @@ namespace MELLANIA.KaBaoWin
             sb.AppendLine("<TotalPOSFee>"+this.TotalPOSFee+"</TotalPOSFee>");
             sb.AppendLine("<FeeBaseCate>"+this.FeeBaseCate+"</FeeBaseCate>");
             sb.AppendLine("<FeeBaseAmt>"+this.FeeBaseAmt+"</FeeBaseAmt>");
-            sb.AppendLine("<ComboID>"+this.ComboID+"</ComboID>");
-            sb.AppendLine("<ComboName>"+this.ComboName+"</ComboName>");
+            sb.AppendLine("<ComboID>"+System.Security.SecurityElement.Escape(this.ComboID)+"</ComboID>");
+            sb.AppendLine("<ComboName>"+System.Security.SecurityElement.Escape(this.ComboName)+"</ComboName>");
             sb.AppendLine("<FeeRate>"+this.FeeRate+"</FeeRate>");
             sb.AppendLine("<ChargeFee>"+this.ChargeFee+"</ChargeFee>");
             sb.AppendLine("<TotalProfit>"+this.TotalProfit+"</TotalProfit>");

@@ -360,17 +360,17 @@ namespace MELLANIA.KaBaoWin
         }
 
         /// <summary>
-        /// Values are concatenated without XML escaping, so a RateName containing '&lt;' or '&amp;'
-        /// yields malformed XML. Decimals use the current culture, so a culture with a comma
+        /// Text values are XML-escaped, so a RateName containing '&lt;' or '&amp;' stays
+        /// well-formed. Decimals use the current culture, so a culture with a comma
         /// decimal separator writes 0,60 instead of 0.60.
         /// </summary>
         public string ToXML()
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<kd007>");
-			sb.AppendLine("<RateID>" + RateID + "</RateID>");			
-			sb.AppendLine("<RateName>" + RateName + "</RateName>");			
-			sb.AppendLine("<USID>" + USID + "</USID>");			
+			sb.AppendLine("<RateID>" + System.Security.SecurityElement.Escape(RateID) + "</RateID>");			
+			sb.AppendLine("<RateName>" + System.Security.SecurityElement.Escape(RateName) + "</RateName>");			
+			sb.AppendLine("<USID>" + System.Security.SecurityElement.Escape(USID) + "</USID>");			
 			sb.AppendLine("<POSFeeRate>" + POSFeeRate + "</POSFeeRate>");			
 			sb.AppendLine("<MinAmt>" + MinAmt + "</MinAmt>");			
 			sb.AppendLine("<MaxAmt>" + MaxAmt + "</MaxAmt>");			

@@ -393,33 +393,32 @@ namespace MELLANIA.KaBaoWin
 		}
 
 		/// <summary>
-		/// After either SetValue, POID is at least an empty string, so this returns "" for a row
-		/// whose POID was NULL.
+		/// Returns POID, or "" when it is null (a new record) or was NULL in the row.
 		/// </summary>
 		public override string ToString()
 		{
-			return POID.ToString();
+			return POID ?? string.Empty;
 		}
 		/// <summary>
-		/// Each element is written by string concatenation, so values appear exactly as their text
-		/// form. Numbers and dates use the current culture. For example, FeeRate 0.6 becomes "0,6"
-		/// under a comma-decimal culture, and the date layout follows that culture's default. A
-		/// null string property produces an empty element.
+		/// Each element is written by string concatenation; text values are XML-escaped, others
+		/// appear as their text form. Numbers and dates use the current culture. For example,
+		/// FeeRate 0.6 becomes "0,6" under a comma-decimal culture, and the date layout follows
+		/// that culture's default. A null string property produces an empty element.
 		/// </summary>
 		public string ToXML()
 		{
 			StringBuilder sb=new StringBuilder ();
 				// The root element reuses the table name rather than the class name.
 				sb.AppendLine("<kd003>");
-				sb.AppendLine("<POID>"+POID+"</POID>");
-				sb.AppendLine("<USID>"+USID+"</USID>");
+				sb.AppendLine("<POID>"+System.Security.SecurityElement.Escape(POID)+"</POID>");
+				sb.AppendLine("<USID>"+System.Security.SecurityElement.Escape(USID)+"</USID>");
 				sb.AppendLine("<UID>"+UID+"</UID>");
-				sb.AppendLine("<PosCode>"+PosCode+"</PosCode>");
-				sb.AppendLine("<PoAsName>"+PoAsName+"</PoAsName>");
-				sb.AppendLine("<KID>"+KID+"</KID>");
+				sb.AppendLine("<PosCode>"+System.Security.SecurityElement.Escape(PosCode)+"</PosCode>");
+				sb.AppendLine("<PoAsName>"+System.Security.SecurityElement.Escape(PoAsName)+"</PoAsName>");
+				sb.AppendLine("<KID>"+System.Security.SecurityElement.Escape(KID)+"</KID>");
 				sb.AppendLine("<MinHH>"+MinHH+"</MinHH>");
 				sb.AppendLine("<MaxHH>"+MaxHH+"</MaxHH>");
-				sb.AppendLine("<RateID>"+RateID+"</RateID>");
+				sb.AppendLine("<RateID>"+System.Security.SecurityElement.Escape(RateID)+"</RateID>");
 				sb.AppendLine("<FeeRate>"+FeeRate+"</FeeRate>");
 				sb.AppendLine("<MinFee>"+MinFee+"</MinFee>");
 				sb.AppendLine("<MaxFee>"+MaxFee+"</MaxFee>");
@@ -432,7 +431,7 @@ namespace MELLANIA.KaBaoWin
 				sb.AppendLine("<PoState>"+PoState+"</PoState>");
 				sb.AppendLine("<CreateDate>"+CreateDate+"</CreateDate>");
 				sb.AppendLine("<LastUpdate>"+LastUpdate+"</LastUpdate>");
-				sb.AppendLine("<Notes>"+Notes+"</Notes>");
+				sb.AppendLine("<Notes>"+System.Security.SecurityElement.Escape(Notes)+"</Notes>");
 				sb.AppendLine("<Estate>"+Estate+"</Estate>");
 				sb.AppendLine("<vc>"+VersionCode+"</vc>");
 			sb.AppendLine("</kd003>");

@@ -96,7 +96,7 @@ namespace MELLANIA.KaBaoWin
 			public static DataField IsInp { get { return new DataField(CurrentTableName, "IsInp", DbType.Boolean, false); } }
 			/// <summary>
 			///是否清算到银行
-			///tinyint
+			///int
 			/// </summary>
 			public static DataField IsClearing { get { return new DataField(CurrentTableName, "IsClearing", DbType.Int32, false); } }
 			/// <summary>
@@ -156,7 +156,7 @@ namespace MELLANIA.KaBaoWin
 			public static DataField Notes { get { return new DataField(CurrentTableName, "Notes", DbType.String, false); } }
 			/// <summary>
 			///公司号
-			///tinyint
+			///int
 			/// </summary>
 			public static DataField Estate { get { return new DataField(CurrentTableName, "Estate", DbType.Int32, false); } }
 			/// <summary>
@@ -272,7 +272,7 @@ namespace MELLANIA.KaBaoWin
 		public bool IsInp { get { return this.isInp; } set { this.isInp = value; } }
 		/// <summary>
 		///是否清算到银行
-		///tinyint
+		///int
 		/// </summary>
 		public int IsClearing { get { return this.isClearing; } set { this.isClearing = value; } }
 		/// <summary>
@@ -332,7 +332,7 @@ namespace MELLANIA.KaBaoWin
 		public string Notes { get { return this.notes; } set { this.notes = value; } }
 		/// <summary>
 		///公司号
-		///tinyint
+		///int
 		/// </summary>
 		public int Estate { get { return this.estate; } set { this.estate = value; } }
 		/// <summary>
@@ -474,13 +474,11 @@ namespace MELLANIA.KaBaoWin
 		}
 
 		/// <summary>
-		/// Returns the key. TPID is null on a new object until it is set or loaded, and calling
-		/// ToString on a null reference throws NullReferenceException. After SetValue it is at
-		/// least string.Empty.
+		/// Returns the key, or string.Empty while TPID is null on a new object.
 		/// </summary>
 		public override String ToString()
 		{
-			return this.TPID.ToString();
+			return this.TPID ?? string.Empty;
 		}
 
 		/// <summary>
@@ -496,12 +494,12 @@ namespace MELLANIA.KaBaoWin
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			// The root element name repeats the table literal and is not taken from GetTableName.
 			sb.AppendLine("<kd004>");
-			sb.AppendLine("<TPID>" + this.TPID + "</TPID>"); 
-			sb.AppendLine("<USID>" + this.USID + "</USID>"); 
+			sb.AppendLine("<TPID>" + System.Security.SecurityElement.Escape(this.TPID) + "</TPID>"); 
+			sb.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>"); 
 			sb.AppendLine("<UID>" + this.UID + "</UID>"); 
-			sb.AppendLine("<CID>" + this.CID + "</CID>"); 
-			sb.AppendLine("<KID>" + this.KID + "</KID>"); 
-			sb.AppendLine("<POID>" + this.POID + "</POID>"); 
+			sb.AppendLine("<CID>" + System.Security.SecurityElement.Escape(this.CID) + "</CID>"); 
+			sb.AppendLine("<KID>" + System.Security.SecurityElement.Escape(this.KID) + "</KID>"); 
+			sb.AppendLine("<POID>" + System.Security.SecurityElement.Escape(this.POID) + "</POID>"); 
 			sb.AppendLine("<Cate>" + this.Cate + "</Cate>"); 
 			sb.AppendLine("<FromCate>" + this.FromCate + "</FromCate>"); 
 			sb.AppendLine("<PlanOutAmt>" + this.PlanOutAmt + "</PlanOutAmt>"); 
@@ -515,7 +513,7 @@ namespace MELLANIA.KaBaoWin
 			// IsClearing is held as an int, so it prints as a number. IsOut and IsInp above print
 			// as True/False.
 			sb.AppendLine("<IsClearing>" + this.IsClearing + "</IsClearing>");
-			sb.AppendLine("<RateID>" + this.RateID + "</RateID>"); 
+			sb.AppendLine("<RateID>" + System.Security.SecurityElement.Escape(this.RateID) + "</RateID>"); 
 			sb.AppendLine("<PosFee>" + this.PosFee + "</PosFee>"); 
 			sb.AppendLine("<MinFee>" + this.MinFee + "</MinFee>"); 
 			sb.AppendLine("<MaxFee>" + this.MaxFee + "</MaxFee>"); 
@@ -525,8 +523,8 @@ namespace MELLANIA.KaBaoWin
 			sb.AppendLine("<TransInpAmt>" + this.TransInpAmt + "</TransInpAmt>"); 
 			sb.AppendLine("<TransTime>" + this.TransTime + "</TransTime>"); 
 			sb.AppendLine("<CreateDate>" + this.CreateDate + "</CreateDate>"); 
-			// Notes is inserted exactly as stored, with no character conversion.
-			sb.AppendLine("<Notes>" + this.Notes + "</Notes>"); 
+			// Notes, like the other text values, is XML-escaped.
+			sb.AppendLine("<Notes>" + System.Security.SecurityElement.Escape(this.Notes) + "</Notes>"); 
 			sb.AppendLine("<Estate>" + this.Estate + "</Estate>"); 
 			// Closing tag and element use the database column name "vc", matching SetValue and the
 			// DataField.

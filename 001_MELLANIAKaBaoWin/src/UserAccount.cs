@@ -650,33 +650,34 @@ public DateTime lastVCDate
 
         /// <summary>
         /// Writes one element per column, named after the column rather than the property, so
-        /// VerifyCode appears as vc. Values are joined in as their ToString output, so the DateTime
-        /// fields follow the current culture's format and a never-loaded date shows as 1900-01-01.
+        /// VerifyCode appears as vc. Text values are XML-escaped; the others are joined in as their
+        /// ToString output, so the DateTime fields follow the current culture's format and a
+        /// never-loaded date shows as 1900-01-01.
         /// </summary>
         public string ToXML()
         {
             StringBuilder _Content = new StringBuilder();
             _Content.AppendLine("<uad001>");
             _Content.AppendLine("<UID>" + this.UID + "</UID>");
-            _Content.AppendLine("<USID>" + this.USID + "</USID>");
-            _Content.AppendLine("<UserName>" + this.UserName + "</UserName>");
-            _Content.AppendLine("<EMail>" + this.EMail + "</EMail>");
+            _Content.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>");
+            _Content.AppendLine("<UserName>" + System.Security.SecurityElement.Escape(this.UserName) + "</UserName>");
+            _Content.AppendLine("<EMail>" + System.Security.SecurityElement.Escape(this.EMail) + "</EMail>");
             _Content.AppendLine("<IsVMail>" + this.IsVMail + "</IsVMail>");
-            _Content.AppendLine("<Mobile>" + this.Mobile + "</Mobile>");
+            _Content.AppendLine("<Mobile>" + System.Security.SecurityElement.Escape(this.Mobile) + "</Mobile>");
             _Content.AppendLine("<IsVMobile>" + this.IsVMobile + "</IsVMobile>");
-            _Content.AppendLine("<PWD>" + this.PWD + "</PWD>");
-            _Content.AppendLine("<AuthCode>" + this.AuthCode + "</AuthCode>");
+            _Content.AppendLine("<PWD>" + System.Security.SecurityElement.Escape(this.PWD) + "</PWD>");
+            _Content.AppendLine("<AuthCode>" + System.Security.SecurityElement.Escape(this.AuthCode) + "</AuthCode>");
             _Content.AppendLine("<LastLoginDate>" + this.LastLoginDate + "</LastLoginDate>");
-            _Content.AppendLine("<LastLoginIP>" + this.LastLoginIP + "</LastLoginIP>");
-            _Content.AppendLine("<LastLoginSSID>" + this.LastLoginSSID + "</LastLoginSSID>");
+            _Content.AppendLine("<LastLoginIP>" + System.Security.SecurityElement.Escape(this.LastLoginIP) + "</LastLoginIP>");
+            _Content.AppendLine("<LastLoginSSID>" + System.Security.SecurityElement.Escape(this.LastLoginSSID) + "</LastLoginSSID>");
             _Content.AppendLine("<LastLoginSource>" + this.LastLoginSource + "</LastLoginSource>");
-            _Content.AppendLine("<LastLoginLogID>" + this.LastLoginLogID + "</LastLoginLogID>");
+            _Content.AppendLine("<LastLoginLogID>" + System.Security.SecurityElement.Escape(this.LastLoginLogID) + "</LastLoginLogID>");
             _Content.AppendLine("<UseStartDate>" + this.UseStartDate + "</UseStartDate>");
             _Content.AppendLine("<UseEndDate>" + this.UseEndDate + "</UseEndDate>");
             _Content.AppendLine("<LastUpdateUseDate>" + this.LastUpdateUseDate + "</LastUpdateUseDate>");
             _Content.AppendLine("<Level>" + this.Level + "</Level>");
             _Content.AppendLine("<BelongUID>" + this.BelongUID + "</BelongUID>");
-            _Content.AppendLine("<ADCode>" + this.ADCode + "</ADCode>");
+            _Content.AppendLine("<ADCode>" + System.Security.SecurityElement.Escape(this.ADCode) + "</ADCode>");
             _Content.AppendLine("<ADLevel>" + this.ADLevel + "</ADLevel>");
             _Content.AppendLine("<ADState>" + this.ADState + "</ADState>");
             _Content.AppendLine("<RegDate>" + this.RegDate + "</RegDate>");

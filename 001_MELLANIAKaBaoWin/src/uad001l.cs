@@ -346,33 +346,32 @@ namespace MELLANIA.KaBaoWin
 
         public override string ToString()
         {
-			// A LogID read from a NULL column is the empty string, so this then returns empty. A
-			// record whose LogID was never set throws here.
-			return LogID.ToString();
+			// A LogID read from a NULL column, or never set, gives the empty string.
+			return LogID ?? string.Empty;
         }
 
         /// <summary>
-        /// Values are concatenated as they stand without escaping, so text holding '&lt;' or
-        /// '&amp;' yields malformed XML. CreateDate uses the current culture's default date format.
+        /// Text values are XML-escaped, so text holding '&lt;' or '&amp;' stays well-formed.
+        /// CreateDate uses the current culture's default date format.
         /// </summary>
         public string ToXML()
         {
             StringBuilder stbXML = new StringBuilder();
             stbXML.AppendLine("<uad001l>");
-            stbXML.AppendLine("<LogID>" + this.LogID + "</LogID>");
+            stbXML.AppendLine("<LogID>" + System.Security.SecurityElement.Escape(this.LogID) + "</LogID>");
             stbXML.AppendLine("<UID>" + this.UID + "</UID>");
-            stbXML.AppendLine("<USID>" + this.USID + "</USID>");
-            stbXML.AppendLine("<UserName>" + this.UserName + "</UserName>");
-            stbXML.AppendLine("<Pwd>" + this.Pwd + "</Pwd>");
+            stbXML.AppendLine("<USID>" + System.Security.SecurityElement.Escape(this.USID) + "</USID>");
+            stbXML.AppendLine("<UserName>" + System.Security.SecurityElement.Escape(this.UserName) + "</UserName>");
+            stbXML.AppendLine("<Pwd>" + System.Security.SecurityElement.Escape(this.Pwd) + "</Pwd>");
             stbXML.AppendLine("<CreateDate>" + this.CreateDate + "</CreateDate>");
             stbXML.AppendLine("<LoginResult>" + this.LoginResult + "</LoginResult>");
-            stbXML.AppendLine("<SSID>" + this.SSID + "</SSID>");
-            stbXML.AppendLine("<FromIP>" + this.FromIP + "</FromIP>");
-            stbXML.AppendLine("<FromArea>" + this.FromArea + "</FromArea>");
+            stbXML.AppendLine("<SSID>" + System.Security.SecurityElement.Escape(this.SSID) + "</SSID>");
+            stbXML.AppendLine("<FromIP>" + System.Security.SecurityElement.Escape(this.FromIP) + "</FromIP>");
+            stbXML.AppendLine("<FromArea>" + System.Security.SecurityElement.Escape(this.FromArea) + "</FromArea>");
             stbXML.AppendLine("<LoginCate>" + this.LoginCate + "</LoginCate>");
             stbXML.AppendLine("<LoginSource>" + this.LoginSource + "</LoginSource>");
-            stbXML.AppendLine("<UserAgent>" + this.UserAgent + "</UserAgent>");
-            stbXML.AppendLine("<Notes>" + this.Notes + "</Notes>");
+            stbXML.AppendLine("<UserAgent>" + System.Security.SecurityElement.Escape(this.UserAgent) + "</UserAgent>");
+            stbXML.AppendLine("<Notes>" + System.Security.SecurityElement.Escape(this.Notes) + "</Notes>");
             stbXML.AppendLine("<Estate>" + this.Estate + "</Estate>");
             stbXML.AppendLine("</uad001l>");
             return stbXML.ToString();

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using MELLANIA.Framework;
 using Xunit;
 
@@ -188,6 +189,30 @@ namespace MELLANIA.KaBaoWin.Tests
             Assert.Equal(-1, DALHelper.Select<KaCardRecord>(engine, k.KID).Estate);
             Assert.Equal(-1, DALHelper.Select<CustomerRecord>(engine, c.CID).Estate);
             Assert.Empty(Current.KD001List);
+        }
+
+        [Fact]
+        public void TextWithMarkupCharactersIsReadBackUnchangedFromEachRecordsXml()
+        {
+            const string text = "<b>A & B</b>";
+            Tuple<string, string>[] exports =
+            {
+                Tuple.Create(new CustomerRecord() { CName = text }.ToXML(), "CName"),
+                Tuple.Create(new KaCardRecord() { Notes = text }.ToXML(), "Notes"),
+                Tuple.Create(new PosTerminal() { Notes = text }.ToXML(), "Notes"),
+                Tuple.Create(new TransferPlan() { Notes = text }.ToXML(), "Notes"),
+                Tuple.Create(new MonthlyFeeSummary() { ComboName = text }.ToXML(), "ComboName"),
+                Tuple.Create(new UserAccount() { UserName = text }.ToXML(), "UserName"),
+                Tuple.Create(new uad001l() { UserAgent = text }.ToXML(), "UserAgent"),
+                Tuple.Create(new PosRate() { RateName = text }.ToXML(), "RateName"),
+                Tuple.Create(new ComboRate() { RateName = text }.ToXML(), "RateName"),
+                Tuple.Create(new ComboFeeRecord() { ComboName = text }.ToXML(), "ComboName"),
+                Tuple.Create(new ComboItem() { USID = text }.ToXML(), "USID"),
+            };
+            foreach (Tuple<string, string> e in exports)
+            {
+                Assert.Equal(text, XDocument.Parse(e.Item1).Root.Element(e.Item2).Value);
+            }
         }
     }
 }
