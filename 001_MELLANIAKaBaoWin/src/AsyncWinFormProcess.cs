@@ -75,8 +75,20 @@ namespace MELLANIA.KaBaoWin
                 pEvent = new AsyncWinFormBeginProcessEventArgs();
                 pEvent.ListControl = list;
                 // The handler runs on a background thread, so it must not touch the controls
-                // directly; it reports its outcome through Cate.
-                HttpPostRequest(this, pEvent);
+                // directly; it reports its outcome through Cate. If it throws, the error is shown
+                // and the run counts as failed.
+                try
+                {
+                    HttpPostRequest(this, pEvent);
+                }
+                catch (Exception ex)
+                {
+                    pEvent.Cate = InfoCate.Error;
+                    Task.Factory.StartNew(() =>
+                    {
+                        Alert.ShowError("出现异常：" + ex.Message);
+                    }, new CancellationTokenSource().Token, TaskCreationOptions.None, _syncContextTaskScheduler).Wait();
+                }
             }
             #endregion
 

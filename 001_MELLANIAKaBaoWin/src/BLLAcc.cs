@@ -461,10 +461,13 @@ namespace MELLANIA.KaBaoWin
         /// <returns></returns>
         public static CKResult SetTransProcess(string tpid)
         {
-            using (var engine = Current.CreateDataBase())
+            // The card and the plan are changed in one transaction; whatever is not committed is
+            // rolled back when it is disposed.
+            using (var t = new Transaction(Current.CreateDataBase()))
             {
                 #region 基本校验
-                var kbTrans = new DALBase<TransferPlan>(engine);
+                t.BeginTransaction();
+                var kbTrans = new DALBase<TransferPlan>(t);
                 var cresult = new CKResult();
                 var info = kbTrans.SelectByPrimaryKey(tpid);
                 if (info == null || info.Estate != (int)Estate.Natural)
@@ -480,7 +483,7 @@ namespace MELLANIA.KaBaoWin
                 #endregion
 
                 #region 更新卡信息
-                var kbCard = new DALBase<KaCardRecord>(engine);
+                var kbCard = new DALBase<KaCardRecord>(t);
                 var cardInfo = kbCard.SelectByPrimaryKey(info.KID);
                 if (cardInfo == null || cardInfo.Estate != (int)Estate.Natural)
                 {
@@ -533,13 +536,13 @@ namespace MELLANIA.KaBaoWin
                 #endregion
 
 
-                // The card update is already written when this runs; if this update fails the card
-                // balance stays changed while the plan is still pending.
+                // If this update fails the card change is rolled back with it.
                 var kbUpdated = kbTrans.UpdateByPrimaryKey(updItem, info.TPID);
                 #endregion
 
                 if (kbUpdated > 0)
                 {
+                    t.Commit();
                     // The cached card list is cleared so later reads pick up the new balances.
                     Current.ClearKD002List();
                     return cresult.Set(true, "操作成功");

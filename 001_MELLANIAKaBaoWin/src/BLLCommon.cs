@@ -250,7 +250,7 @@ namespace MELLANIA.KaBaoWin {
 
         public static DateTime NumberToTime(Int32 Minutes, Boolean isShow24) {
             DateTime time = DateTime.Now.Date.AddMinutes(Minutes);
-            if (time.Hour == 0) {
+            if (isShow24 && time.Hour == 0) {
                 return time.AddDays(1);
             }
             return time;
@@ -366,7 +366,7 @@ namespace MELLANIA.KaBaoWin {
             for (int i = 0; i < arr.Length; i++) {
                 var item = arr[i];
                 var itemArr = item.Split(
-                    new Char[] { '=' },
+                    new Char[] { '=' }, 2,
                     StringSplitOptions.RemoveEmptyEntries);
                 if (itemArr.Length < 2) continue;
                 if (isURLDecode)

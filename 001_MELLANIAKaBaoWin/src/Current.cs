@@ -100,11 +100,11 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public static bool IsNewVersion()
         {
-            int current = BLLCommon.GetInt(Version.Replace(".", ""));
-            // new_Version starts empty, so until the server sets it the latest value is whatever
-            // GetInt returns for an empty string.
-            int latest = BLLCommon.GetInt(new_Version.Replace(".", ""));
-            return latest > current;
+            System.Version current = new System.Version(Version);
+            // new_Version starts empty, so until the server sets a version that parses there is
+            // no newer one. The parts are compared one by one, so 1.0.10 is newer than 1.0.9.
+            System.Version latest;
+            return System.Version.TryParse(new_Version, out latest) && latest > current;
         }
 
         /// <summary>
@@ -143,9 +143,8 @@ namespace MELLANIA.KaBaoWin
         {
             get 
             {
-                // The UID is cached on first read and never refreshed while it stays above zero.
-                // If another user signs in later, the UID is not picked up unless m_UID is reset.
-                // A null UserInfo throws here.
+                // The UID is cached on first read; setting UserInfo drops the cache, so a later
+                // sign-in is picked up. A null UserInfo throws here.
                 if (m_UID <= 0)
                 {
                     m_UID =  UserInfo.UID;
@@ -167,9 +166,8 @@ namespace MELLANIA.KaBaoWin
         {
             get
             {
-                // The USID is cached like UID, so SetUserInfo changing UserInfo.USID does not
-                // change this value once it has been read. The database path and every LoadKDxxx
-                // filter use this cached value.
+                // The USID is cached like UID and dropped with it when UserInfo is set. The
+                // database path and every LoadKDxxx filter use this cached value.
                 if (string.IsNullOrEmpty(m_USID))
                 {
                     m_USID = UserInfo.USID;
@@ -184,7 +182,7 @@ namespace MELLANIA.KaBaoWin
         public static UserAccount UserInfo
         {
             get { return m_userInfo; }
-            set { m_userInfo = value; }
+            set { m_userInfo = value; m_USID = string.Empty; m_UID = -1; }
         }
 
 
@@ -240,9 +238,9 @@ namespace MELLANIA.KaBaoWin
                 dataRow.VerifyCode = BLLCommon.GetInt(BLLCommon.GetChildNodeInnerText(nd, "vc"));
                 dataRow.lastVCDate = BLLCommon.GetDateTime(BLLCommon.GetChildNodeInnerText(nd, "lastvcdate"));
                 
-                // m_userInfo is assigned only after every field has parsed. If an exception is
+                // UserInfo is assigned only after every field has parsed. If an exception is
                 // thrown partway, fields of an existing object may already have changed.
-                m_userInfo = dataRow;
+                UserInfo = dataRow;
 
                 return ck.Set(true, "解析用户信息成功！");
             }
@@ -284,7 +282,7 @@ namespace MELLANIA.KaBaoWin
                 dataRow.VerifyCode = BLLCommon.GetIntPrarm(paras, "vc");
                 dataRow.lastVCDate = BLLCommon.GetDatePrarm(paras, "lastvcdate");
 
-                m_userInfo = dataRow;
+                UserInfo = dataRow;
 
                 return ck.Set(true, "解析用户信息成功！");
             }
@@ -308,10 +306,9 @@ namespace MELLANIA.KaBaoWin
 
             foreach (string key in cookieList)
             {
-                // Splitting on every '=' with empty entries removed means a value containing '='
-                // keeps only its first piece, and "a==b" yields "b". Entries without a value are
-                // skipped.
-                string[] value = key.Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                // Only the first '=' splits, so a value containing '=' (such as base64 padding)
+                // is kept whole. Entries without a value are skipped.
+                string[] value = key.Split(new char[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries);
 
                 if (value != null && value.Length >= 2)
                 {

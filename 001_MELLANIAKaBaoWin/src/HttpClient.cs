@@ -449,12 +449,11 @@ namespace MELLANIA.KaBaoWin
                 request = CreateRequest(sHttpRequestURL);
                 //设置提交数据方式
                 request.Method = "POST";
-                // The body is written with m_Encoding. The encoding argument only decodes the
-                // reply, so a body in another encoding needs m_Encoding changed.
+                // The body is written and the reply decoded with the encoding argument.
                 if (!string.IsNullOrEmpty(referer))
                     request.Referer = referer;
                 //写数据到请求流
-                WriteData(request, QueryString);
+                WriteData(request, QueryString, encoding);
                 //从请求响应流获取数据
                 return GetResponseData(request, encoding);
             }
@@ -565,7 +564,7 @@ namespace MELLANIA.KaBaoWin
         /// <param name="encoding">请求时的编码。</param>
         private void WriteData(HttpWebRequest request, NameValueCollection nvcPostData, Encoding encoding)
         {
-            WriteData(request, MakeStringFromNameValues(nvcPostData));
+            WriteData(request, MakeStringFromNameValues(nvcPostData), encoding);
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace MELLANIA.KaBaoWin
         /// <param name="queryString">json数据</param>
         public MELLANIAJosnResult(string queryString)
         {
-            // This constructor does not run the defaults of the parameterless one. If Set throws
-            // before assigning, Category stays at its enum default Info and AppData stays null.
+            // This constructor does not run the defaults of the parameterless one; Set assigns
+            // Category, Message and AppData on every path, a failed parse included.
             Set(queryString);
         }
         /// <summary>
@@ -33,7 +33,7 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         /// <param name="queryString">json数据</param>
         /// <returns>
-        ///   <para>当解析时抛出异常时：Message为异常信息</para>
+        ///   <para>当解析时抛出异常时：Category为InfoCate.Error、Message为异常信息、AppData为new NameValueCollection()</para>
         ///   <para>queryString为空时：Category为InfoCate.Error、Message为"无效的数据"、AppData为new NameValueCollection()</para>
         ///   <para>解析结果不为任何有效的参数时：Category为InfoCate.Error、Message为"解析数据失败"、AppData为new NameValueCollection()</para>
         ///   <para>解析数据正常后，将解析的结果重新设置。</para>
@@ -66,9 +66,9 @@ namespace MELLANIA.KaBaoWin
             }
             catch (Exception ex)
             {
-                // Only Message is set here. Category, AppData and QueryString keep whatever was
-                // assigned before the exception, so the result may still claim Info or Success.
-                Message = ex.Message;
+                // Like the other failures, the result is an error with empty AppData, so nothing
+                // from an earlier Set is taken as this one's result.
+                Message = ex.Message; this.Category = InfoCate.Error; this._AppData = new NameValueCollection();
             }
             return this;
         }

@@ -301,12 +301,14 @@ namespace MELLANIA.KaBaoWin
 
         private void tsmiChangePwd_Click(object sender, EventArgs e)
         {
-            frmChangePwd frm = new frmChangePwd();
-            if (DialogResult.OK == frm.ShowDialog())
+            using (frmChangePwd frm = new frmChangePwd())
             {
-                // After a successful password change the whole application restarts. The loading
-                // flow then runs again from the start.
-                System.Windows.Forms.Application.Restart();
+                if (DialogResult.OK == frm.ShowDialog())
+                {
+                    // After a successful password change the whole application restarts. The loading
+                    // flow then runs again from the start.
+                    System.Windows.Forms.Application.Restart();
+                }
             }
         }
     }

@@ -59,6 +59,15 @@ namespace MELLANIA.KaBaoWin.Tests
             TransferPlan done = DALHelper.Select<TransferPlan>(engine, swipe.TPID);
             Assert.Equal((int)TransState.Succeed, done.TransState);
             Assert.Equal(3000m, done.TransOutAmt);
+
+            // A plan that vanishes (here by a trigger) between its read and its update leaves the
+            // card as it was and the plan pending.
+            TransferPlan gone = Samples.Plan(engine, k, TransCate.POS, 500m, DateTime.Now, TransState.Waiting);
+            Current.ExecuteSql(engine, "create trigger gone after update on kd002 begin delete from kd004 where KID=new.KID; end");
+            Assert.False(BLLAcc.SetTransProcess(gone.TPID).Result);
+            card = DALHelper.Select<KaCardRecord>(engine, k.KID);
+            Assert.Equal(8000m, card.CurrnetAmt);
+            Assert.Equal((int)TransState.Waiting, DALHelper.Select<TransferPlan>(engine, gone.TPID).TransState);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -24,7 +25,8 @@ namespace MELLANIA.KaBaoWin.Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             string users = Path.GetTempFileName();
-            File.WriteAllText(users, "demo|" + BLLCommon.MD5Encrypt("123456") + "|" + TestEnv.USID + "|1\n");
+            File.WriteAllText(users, "demo|" + BLLCommon.MD5Encrypt("123456") + "|" + TestEnv.USID + "|1\n"
+                + "other|" + BLLCommon.MD5Encrypt("123456") + "|OTHERUSER|1\n");
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SignInStub/bin/Debug/net48/SignInStub.exe"));
             _stub = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + users + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
             while (!_stub.StandardOutput.ReadLine().StartsWith("listening")) { }
@@ -82,6 +84,27 @@ namespace MELLANIA.KaBaoWin.Tests
                 Assert.Equal(1, right.Result);
                 Assert.Equal(TestEnv.USID, Current.UserInfo.USID);
                 Assert.Equal("demo", Current.UserInfo.UserName);
+
+                // Another user signing in afterwards gets his own database.
+                Assert.Equal(TestEnv.USID, Current.USID);
+                Assert.Equal(1, SignIn("other", "123456").Result);
+                Assert.Equal("OTHERUSER", Current.USID);
+            });
+        }
+
+        [Fact]
+        public void ARequestThatThrowsIsShownAndGivesTheControlsBack()
+        {
+            Ui.Run(() =>
+            {
+                frmLogin login = new frmLogin();
+                Button btnLogin = Ui.Field<Button>(login, "btnLogin");
+                AsyncWinFormProcess process = new AsyncWinFormProcess(login);
+                process.HttpPostRequest += (s, e) => { throw new WebException("无法连接到远程服务器"); };
+                process.BeginProcess(new List<Control> { btnLogin, login });
+                for (int i = 0; i < 50 && (Ui.Messages.Count == 0 || !btnLogin.Enabled); i++) Ui.Pump();
+                Assert.Equal(new[] { "出现异常：无法连接到远程服务器" }, Ui.Messages.ToArray());
+                Assert.True(btnLogin.Enabled);
             });
         }
 

@@ -14,7 +14,7 @@ namespace MELLANIA.KaBaoWin.Tests
     /// </summary>
     public static class TestEnv
     {
-        /// <summary>Current caches the USID on first read, so every test signs in as this user.</summary>
+        /// <summary>The user every test signs in as.</summary>
         public const string USID = "TESTUSER01";
 
         public static string NewFolder()
