@@ -18,9 +18,17 @@ namespace MELLANIA.KaBaoWin
         public override bool ShowData()
         {
             // Rebuilds all package tiles from Current.KD006List each call; old tiles are removed
-            // but not disposed, and the list is replaced.
+            // and disposed, and the list and the selection are replaced.
+            if (_listUCCombo != null)
+            {
+                for (int i = 0; i < _listUCCombo.Count; i++)
+                {
+                    _listUCCombo[i].Dispose();
+                }
+            }
             panelComboList.Controls.Clear();
             _listUCCombo = new List<UCCombo>();
+            currentItem = null;
             List<ComboFeeRecord> lists = Current.KD006List;
             if (lists != null)
             {
@@ -37,8 +45,8 @@ namespace MELLANIA.KaBaoWin
                     item.SelectClick += new EventHandler(item_SelectClick);
                     panelComboList.Controls.Add(item);
                     _listUCCombo.Add(item);
-                    // currentItem survives across calls, so after a reload the first tile is
-                    // selected and its rates shown only if nothing was selected before.
+                    // currentItem was cleared above, so after each load the first tile is
+                    // selected and its rates shown.
                     if (currentItem == null)
                     {
                         currentItem = item;
@@ -84,6 +92,7 @@ namespace MELLANIA.KaBaoWin
                 // edited tile.
                 ShowSelectItemData(this.currentItem.Data.ComboID);
             }
+            frm.Dispose();
         }
 
         private void item_SelectClick(object sender, EventArgs e)
@@ -125,6 +134,7 @@ namespace MELLANIA.KaBaoWin
             {
                 this.ShowData();
             }
+            frm.Dispose();
         }
 
         private void tsmiDelCombo_Click(object sender, EventArgs e)
@@ -176,7 +186,7 @@ namespace MELLANIA.KaBaoWin
                 currentItem.Data = frm.Data;
                 ShowSelectItemData(this.currentItem.Data.ComboID);
             }
-
+            frm.Dispose();
         }
     }
 }

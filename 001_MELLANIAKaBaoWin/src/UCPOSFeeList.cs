@@ -125,6 +125,7 @@ namespace MELLANIA.KaBaoWin
                     {
                         ShowData();
                     }
+                    frm.Dispose();
                 }
             }
         }
@@ -138,6 +139,7 @@ namespace MELLANIA.KaBaoWin
             {
                 ShowData();
             }
+            frm.Dispose();
         }
 
         private void tsmiDelete_Click(object sender, EventArgs e)

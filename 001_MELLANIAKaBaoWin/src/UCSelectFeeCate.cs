@@ -53,8 +53,7 @@ namespace MELLANIA.KaBaoWin
                 else
                     return cbCardList.Text;
             }
-            // Setting SelectedText does not change the selected item in a DropDownList.
-            set { cbCardList.SelectedText = value; }
+            set { cbCardList.SelectedIndex = cbCardList.FindStringExact(value); }
         }
     }
 }

@@ -43,8 +43,8 @@ namespace MELLANIA.KaBaoWin
                     return BLLCommon.GetDateTime(cbMonth.SelectedValue);
             }
             // The value is matched as a "yyyy-MM-dd" string, so a date that is not the first of
-            // one of the listed months selects nothing.
-            set { cbMonth.SelectedValue = value.HasValue ? (object)value.Value.ToString("yyyy-MM-dd") : null; }
+            // one of the listed months selects nothing; null clears the selection.
+            set { if (value.HasValue) cbMonth.SelectedValue = value.Value.ToString("yyyy-MM-dd"); else cbMonth.SelectedIndex = -1; }
         }
     }
 }

@@ -646,15 +646,15 @@ namespace MELLANIA.KaBaoWin
                     bool result = false;
                     if (this.Data == null)
                     {
-                        this.Data = new MELLANIA.KaBaoWin.KaCardRecord();
-                        this.Data.CreateDate = DateTime.Now;
-                        this.Data.Estate = 0;
-                        this.Data.UID = Current.UID;
-                        this.Data.KaState = 1;
-                        this.Data.USID = Current.USID;
-                        this.Data.CID = this.CID;
-                        this.Data.KID = BLLCommon.CreateGUID(IDCate.CustomerID);
-                        this.Data.BankName = string.Empty;
+                        card = new MELLANIA.KaBaoWin.KaCardRecord();
+                        card.CreateDate = DateTime.Now;
+                        card.Estate = 0;
+                        card.UID = Current.UID;
+                        card.KaState = 1;
+                        card.USID = Current.USID;
+                        card.CID = this.CID;
+                        card.KID = BLLCommon.CreateGUID(IDCate.CustomerID);
+                        card.BankName = string.Empty;
                         result = true;
                     }
                     else

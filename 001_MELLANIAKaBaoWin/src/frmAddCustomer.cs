@@ -74,17 +74,18 @@ namespace MELLANIA.KaBaoWin
 				CustomerRecord customer = null;
 				bool result = false;
 				// A new record gets its owner IDs, state zero and a fresh CID here; result then
-				// marks it for insert rather than update.
+				// marks it for insert rather than update. Data stays null until the insert
+				// succeeds, so a retry after a failed insert inserts again.
 				if (this.Data == null)
 				{
-					this.Data = new CustomerRecord();
-					this.Data.CreateDate = DateTime.Now;
-					this.Data.Estate = 0;
-					this.Data.UID = Current.UID;
-					this.Data.UserState = 0;
-					this.Data.USID = Current.USID;
-					this.Data.CID = BLLCommon.CreateGUID(IDCate.CustomerID);
-					this.Data.Salesman = string.Empty;
+					customer = new CustomerRecord();
+					customer.CreateDate = DateTime.Now;
+					customer.Estate = 0;
+					customer.UID = Current.UID;
+					customer.UserState = 0;
+					customer.USID = Current.USID;
+					customer.CID = BLLCommon.CreateGUID(IDCate.CustomerID);
+					customer.Salesman = string.Empty;
 					result = true;
 				}
 				else

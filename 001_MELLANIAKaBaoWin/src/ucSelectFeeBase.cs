@@ -55,7 +55,7 @@ namespace MELLANIA.KaBaoWin
             }
             set
             {
-                this.cbCardList.SelectedText = value;
+                this.cbCardList.SelectedIndex = this.cbCardList.FindStringExact(value);
             }
         }
 

@@ -89,7 +89,7 @@ namespace MELLANIA.KaBaoWin
         {
             set
             {
-                this.cbCardList.SelectedText = value;
+                this.cbCardList.SelectedIndex = this.cbCardList.FindStringExact(value);
             }
             get
             {

@@ -116,6 +116,51 @@ namespace MELLANIA.KaBaoWin.Tests
             Assert.Equal(38, card.FeeAccDay);
         }
 
+        /// <summary>
+        /// Presses OK while the table refuses inserts (as when the database can't be written), then
+        /// again once it takes them.
+        /// </summary>
+        private static void PressAgainAfterAFailedInsert(Form f, DatabaseEngine engine, string table)
+        {
+            engine.ExecuteNonQuery("create trigger refuse before insert on " + table + " begin select raise(abort, 'refused'); end;");
+            try { Press(f, true); } catch (Exception) { }
+            engine.ExecuteNonQuery("drop trigger refuse;");
+            Press(f, true);
+            if (f.DialogResult == DialogResult.None) Press(f, false);
+        }
+
+        [Fact]
+        public void ANewCustomerOrCardIsInsertedWhenOKIsPressedAgainAfterAFailedSave()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            Samples.Customer(engine, "李四");
+            Current.LoadKD001List(engine);
+            Ui.Run(() =>
+            {
+                frmCustomerManage frm = OpenPage();
+                OnDialog(f =>
+                {
+                    Ui.Field<TextBox>(f, "txtCName").Text = "张三";
+                    PressAgainAfterAFailedInsert(f, engine, "kd001");
+                });
+                Menu(frm, "tsmiAddCustomer");
+
+                OnDialog(f =>
+                {
+                    Ui.Field<TextBox>(f, "txtKaAsName").Text = "李四招行";
+                    Ui.Field<TextBox>(f, "txtCardNO").Text = "6225 1234";
+                    Ui.Field<ucSelectDay>(f, "ucSDAccDay").Value = 20;
+                    Ui.Field<ucSelectDay>(f, "ucSelectLastPay").Value = 8;
+                    Ui.Field<NumericUpDown>(f, "nudAmt").Value = 50000m;
+                    PressAgainAfterAFailedInsert(f, engine, "kd002");
+                });
+                Menu(frm, "tsmiAddCard");
+            });
+            Assert.Equal(new[] { "保存成功！", "保存成功！" }, Ui.Messages);
+            Assert.Equal(2, Count("kd001"));
+            Assert.Equal(1, Count("kd002"));
+        }
+
         [Fact]
         public void AnEmptyCustomerNameOrCardNumberKeepsTheDialogOpenAndWritesNothing()
         {

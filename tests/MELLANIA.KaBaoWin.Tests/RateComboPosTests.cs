@@ -263,6 +263,34 @@ namespace MELLANIA.KaBaoWin.Tests
             Assert.Empty(Ui.Messages);
         }
 
+        [Fact]
+        public void AfterASecondComboIsAddedATileIsSelectedAndEditsReachIt()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            Rate(engine, "费率甲", 0.6m);
+            Ui.Run(() =>
+            {
+                UCComboList page = ShowPage(new UCComboList());
+                foreach (string name in new[] { "套餐一", "套餐二" })
+                {
+                    Dialog(() => Click(Ui.Field<UCAddButton>(page, "ucAddButton1")), f =>
+                    {
+                        Ui.Field<TextBox>(f, "txtComboName").Text = name;
+                        Ui.Field<NumericUpDown>(f, "nudFeeRate").Value = 1m;
+                        Tick(f, 0, 100m, 3);
+                        Save(f);
+                    });
+                }
+                UCCombo tile = Assert.Single(Ui.Field<Control>(page, "panelComboList").Controls.Cast<UCCombo>(), t => t.IsSelect);
+                Dialog(() => Ui.DoubleClick(Ui.Field<ListView>(page, "ucLVRateList"), 0), f =>
+                {
+                    Ui.Field<TextBox>(f, "txtComboName").Text = "套餐三";
+                    Save(f);
+                });
+                Assert.Equal("套餐三", Ui.Field<Label>(tile, "lblName").Text);
+            });
+        }
+
         // ---- POS管理 -------------------------------------------------------------------------
 
         [Fact]
