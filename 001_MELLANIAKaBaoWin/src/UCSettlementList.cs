@@ -251,6 +251,7 @@ namespace MELLANIA.KaBaoWin
                             // state.
                             this.ucAddButton1_ButtonClick(sender, e);
                         }
+                        frm.Dispose();
                     }
                     else if (clearing == 1)//收款
                     {
@@ -280,6 +281,7 @@ namespace MELLANIA.KaBaoWin
                             // Current's KD002 list is cleared.
                             Current.ClearKD002List();
                         }
+                        frm.Dispose();
                     }
 
                 }

@@ -197,6 +197,7 @@ namespace MELLANIA.KaBaoWin
                             Alert.MsgBox(ck.ErrorMsg, ck.Result ? MessageBoxIcon.Information : MessageBoxIcon.Error);
                         }
                     }
+                    frm.Dispose();
                 }
             }
         }

@@ -378,6 +378,7 @@ namespace MELLANIA.KaBaoWin
                 if (serviceCombo.IsActive <= 0)
                 {
                     Alert.ShowError("您当前银行卡所使用的“套餐信息”已停用！请先重新设置或启用套餐。");
+                    return;
                 }
                 #endregion
 

@@ -241,7 +241,7 @@ namespace MELLANIA.KaBaoWin
             // The query takes the month as a single YYYYMM integer rather than a date.
             int YYYYMM = BLLCommon.DateTimeToYYYYMM(ucSelectMonth1.Value.Value);
 
-            DataBind(BLLAcc.SearchMonthAcc(ucSelectCustomer1.Value, YYYYMM, -99));
+            DataBind(BLLAcc.SearchMonthAcc(ucSelectCustomer1.Value, YYYYMM, ucSelectClearingState1.Value));
         }
 
         private void tsmSearchOnDay_Click(object sender, EventArgs e)
@@ -315,6 +315,7 @@ namespace MELLANIA.KaBaoWin
                     //重新载入数据
                     tsmSearch_Click(sender, e);
                 }
+                frmCP.Dispose();
             }
             else if (isClearing == (int)ClearingState.UnPay)
             {
@@ -342,6 +343,7 @@ namespace MELLANIA.KaBaoWin
                     // list is cleared.
                     Current.ClearKD002List();
                 }
+                frmCP.Dispose();
             }
 
 

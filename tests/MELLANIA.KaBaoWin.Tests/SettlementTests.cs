@@ -168,15 +168,23 @@ namespace MELLANIA.KaBaoWin.Tests
             Samples.Plan(engine, k, TransCate.POS, 3000m, InLastMonth, TransState.Succeed);
             Samples.Plan(engine, k, TransCate.Pay, 2000m, InLastMonth.AddHours(1), TransState.Succeed);
             Samples.Plan(engine, k, TransCate.POS, 900m, InLastMonth.AddHours(2), TransState.Delete);
-            string[] before = null, after = null;
+            string[] before = null, after = null, swipe = null, total = null;
             Ui.Run(() =>
             {
                 Ui.MessageAnswer = DialogResult.Yes;
                 ListView list = Statements();
                 before = Cells(list, 0, 1, 7);
-                OpenFirst(list, f => Ui.Field<Button>(f, "btnOK").PerformClick());
+                OpenFirst(list, f =>
+                {
+                    ListView plans = Ui.Field<ListView>(f, "ucLV");
+                    swipe = Cells(plans, 0, 2, 3);
+                    total = Cells(plans, 2, 1, 4);
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
+                });
                 after = Cells(list, 0, 6, 6);
             });
+            Assert.Equal(new[] { "", "3000.00", "18.00" }, swipe);
+            Assert.Equal(new[] { "合计：", "2000.00", "3000.00", "18.00" }, total);
             DateTime end = BLLCommon.GetAccDate(LastMonth, 5);
             Assert.Equal(new[] { "赵六", "赵六招行", "05号", LastMonth.ToString(), BLLCommon.DateToString(end.AddMonths(-1)) + "~" + BLLCommon.DateToString(end), "未结账", "" }, before);
             Assert.Equal(new[] { "结算未付费", "2000.00", "3000.00", "18.00", "45.00", "27.00" }, after);
@@ -202,6 +210,24 @@ namespace MELLANIA.KaBaoWin.Tests
                 OpenFirst(Statements(), f => Ui.Field<Button>(f, "btnOK").PerformClick());
             });
             Assert.StartsWith("当前银行卡在 " + LastMonth + " 月份还有 1 笔交易未处理", Assert.Single(Ui.Messages));
+            Assert.Equal((int)ClearingState.Waiting, Statement(engine, k.KID).IsClearing);
+        }
+
+        [Fact]
+        public void SettlingIsRefusedWhileTheCardsComboIsDisabled()
+        {
+            DatabaseEngine engine = TestEnv.NewUserDb();
+            KaCardRecord k = ComboCard(engine, 0m);
+            Samples.Plan(engine, k, TransCate.POS, 3000m, InLastMonth, TransState.Succeed);
+            UpdateItemCollection off = new UpdateItemCollection();
+            off.Add(ComboFeeRecord.TableDataField.IsActive, 0);
+            Assert.Equal(1, new DALBase<ComboFeeRecord>(engine).UpdateByPrimaryKey(off, k.ServiceCombo));
+            Ui.Run(() =>
+            {
+                Ui.MessageAnswer = DialogResult.Yes;
+                OpenFirst(Statements(), f => Ui.Field<Button>(f, "btnOK").PerformClick());
+            });
+            Assert.Equal("您当前银行卡所使用的“套餐信息”已停用！请先重新设置或启用套餐。", Ui.Messages.Last());
             Assert.Equal((int)ClearingState.Waiting, Statement(engine, k.KID).IsClearing);
         }
 
