@@ -442,6 +442,12 @@ namespace MELLANIA.KaBaoWin
                     query.AppendSQL(" and v1.KID=@kid ");
                     query.AddInParameter("kid", DbType.String, kid);
                 }
+                if (transState != -99)
+                {
+                    // A month with no kd005 row yet is 未结算 (0).
+                    query.AppendSQL(" and coalesce(k5.IsClearing,0)=@IsClearing ");
+                    query.AddInParameter("IsClearing", DbType.Int32, transState);
+                }
                 query.AppendSQL(" and v1.Estate=0 ");
                 query.AppendSQL(" order by v1.CID asc,v1.KID asc,v1.YYYYMM asc");
                 return query.ExecuteDataTable();

@@ -89,6 +89,8 @@ namespace MELLANIA.KaBaoWin.Tests
             Assert.Equal(live.KID, row["KID"]);
             Assert.Equal("王五", row["CName"]);
             Assert.Equal(DBNull.Value, row["IsClearing"]);
+            Assert.Single(BLLAcc.SearchMonthAcc(c.CID, 202611, (int)ClearingState.Waiting).Rows);
+            Assert.Empty(BLLAcc.SearchMonthAcc(c.CID, 202611, (int)ClearingState.UnPay).Rows);
         }
 
         [Fact]
