@@ -301,15 +301,14 @@ namespace MELLANIA.KaBaoWin
 
         private void tsmiChangePwd_Click(object sender, EventArgs e)
         {
-            using (frmChangePwd frm = new frmChangePwd())
+            frmChangePwd frm = new frmChangePwd();
+            if (DialogResult.OK == frm.ShowDialog())
             {
-                if (DialogResult.OK == frm.ShowDialog())
-                {
-                    // After a successful password change the whole application restarts. The loading
-                    // flow then runs again from the start.
-                    System.Windows.Forms.Application.Restart();
-                }
+                // After a successful password change the whole application restarts. The loading
+                // flow then runs again from the start.
+                System.Windows.Forms.Application.Restart();
             }
+            frm.Dispose();
         }
     }
 }
