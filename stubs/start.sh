@@ -6,7 +6,7 @@ set -eu
 if [[ -z "${DISPLAY:-}" ]]; then exec xvfb-run -a -s "-screen 0 1600x1000x24" "$0" "$@"; fi
 cd "$(dirname "$0")/.."
 port=${PORT:-8765}
-exe=$PWD/001_MELLANIAKaBaoWin/bin/Debug/net48/MELLANIA.KaBaoWin.exe
+exe=$PWD/src/MELLANIA.KaBaoWin/bin/Debug/net48/MELLANIA.KaBaoWin.exe
 mono stubs/SignInStub/bin/Debug/net48/SignInStub.exe "$port" &
 stub=$!
 trap 'kill $stub' EXIT
