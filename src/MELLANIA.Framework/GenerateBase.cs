@@ -763,11 +763,11 @@ namespace MELLANIA.Framework
             if (string.IsNullOrEmpty(tableName))
                 throw new Exception("表名不能为空。");
 
-            StringBuilder builderValus = new StringBuilder(" INSERT INTO " + FormatTableName(tableName) + " (");
+            StringBuilder result = new StringBuilder(" INSERT INTO " + FormatTableName(tableName) + " (");
             StringBuilder builderValues = new StringBuilder(" VALUES(");
             // The command is created with the partial text only so that parameters can be
             // attached. CommandText is replaced at the end.
-            DbCommand command = m_engine.GetSqlStringCommand(builderValus.ToString());
+            DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
 
             short index = 0;
             foreach (DataFieldValue item in insertFields)
@@ -777,11 +777,11 @@ namespace MELLANIA.Framework
                 {
                     if (index > 0)
                     {
-                        builderValus.Append(",");
+                        result.Append(",");
                         builderValues.Append(",");
                     }
 
-                    builderValus.Append(FormatDataFieldString(item.Field, false, true));
+                    result.Append(FormatDataFieldString(item.Field, false, true));
                     // Insert parameters are named after the field, not by position.
                     builderValues.Append(FormatParameterName(item.Field.FieldName));
                     m_engine.AddInParameter(command, FormatParameterName(item.Field.FieldName), item.Field.FiledType, item.Value);
@@ -790,8 +790,8 @@ namespace MELLANIA.Framework
                 }
             }
 
-            builderValus.Append(")" + builderValues.ToString() + ") ");
-            command.CommandText = builderValus.ToString();
+            result.Append(")" + builderValues.ToString() + ") ");
+            command.CommandText = result.ToString();
             return command;
         }
 
@@ -900,11 +900,11 @@ namespace MELLANIA.Framework
         /// <returns>DbCommand</returns>
         public virtual DbCommand Delete(string tableName, QueryItemCollection query)
         {
-            StringBuilder builderValus = new StringBuilder(" DELETE FROM " + FormatTableName(tableName) + " ");
-            DbCommand command = m_engine.GetSqlStringCommand(builderValus.ToString());
+            StringBuilder result = new StringBuilder(" DELETE FROM " + FormatTableName(tableName) + " ");
+            DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
             // With an empty query no WHERE clause is written.
-            builderValus.Append(FormatQueryItemCollection(command, query, true));
-            command.CommandText = builderValus.ToString();
+            result.Append(FormatQueryItemCollection(command, query, true));
+            command.CommandText = result.ToString();
             return command;
         }
 
