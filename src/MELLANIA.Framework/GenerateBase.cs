@@ -1752,7 +1752,7 @@ namespace MELLANIA.Framework
 
             StringBuilder selectNames = new StringBuilder();
             StringBuilder selectOutNames = new StringBuilder();
-            StringBuilder endReault = new StringBuilder();
+            StringBuilder tables = new StringBuilder();
 
             short index2 = 0;
             foreach (DataField item in selectFields)
@@ -1783,10 +1783,10 @@ namespace MELLANIA.Framework
 
             DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
 
-            endReault.Append(FormatTableName(PrimaryKey.TableName));
+            tables.Append(FormatTableName(PrimaryKey.TableName));
 
             // This performs the same join renaming as the joined aggregate, but it checks against
-            // the primary key's table. The join text is kept in endReault so it can be written
+            // the primary key's table. The join text is kept in tables so it can be written
             // twice: once for the page window and once for the rows to skip.
             for (int index = 0; index < joinTables.Count; index++)
             {
@@ -1829,7 +1829,7 @@ namespace MELLANIA.Framework
                         }
                     }
                 }
-                endReault.Append(FormatJoinOnQueryString(command, join, ref index2, true));
+                tables.Append(FormatJoinOnQueryString(command, join, ref index2, true));
             }
 
             // Page window rows. Example: pageIndex 3 and pageSize 10 give endRow 30 and startRow
@@ -1842,7 +1842,7 @@ namespace MELLANIA.Framework
             result.Append(selectNames.ToString());
 
             result.Append(" FROM ");
-            result.Append(endReault.ToString());
+            result.Append(tables.ToString());
 
             result.Append(FormatQueryItemCollection(command, query, ref index2, true));
 
@@ -1869,7 +1869,7 @@ namespace MELLANIA.Framework
             if (startRow > 0)
             {
                 result.Append(" WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + ((startRow >= 0) ? " TOP " + startRow.ToString() + " " : ((endRow >= 0) ? " TOP " + endRow.ToString() + " " : " ")) + FormatDataFieldString(PrimaryKey, true, true) + " FROM ");
-                result.Append(endReault.ToString());
+                result.Append(tables.ToString());
 
                 // The filter is formatted a second time with the continuing index2. This adds a
                 // second set of parameters under new names carrying the same values, so each copy
