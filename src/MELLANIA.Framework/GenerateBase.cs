@@ -1361,7 +1361,7 @@ namespace MELLANIA.Framework
             result = new StringBuilder();
             result.Append(" FROM " + FormatTableName(field.TableName));
 
-            short index2 = 0;
+            short paramIndex = 0;
 
             // Joins are walked in list order, and each pass may rewrite JoinTable and AnotherName
             // on the caller's JoinItem objects. Those changes persist after the call, so a list
@@ -1423,12 +1423,12 @@ namespace MELLANIA.Framework
                     }
                 }
 
-                result.Append(FormatJoinOnQueryString(command, join, ref index2, true));
+                result.Append(FormatJoinOnQueryString(command, join, ref paramIndex, true));
             }
 
-            // index2 is shared with the join ON clauses, so WHERE parameters continue numbering
+            // paramIndex is shared with the join ON clauses, so WHERE parameters continue numbering
             // after the join parameters and no name is reused.
-            result.Append(FormatQueryItemCollection(command, query, ref index2, true, true));
+            result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, true));
 
             command.CommandText += result.ToString();
             return command;
@@ -1670,9 +1670,9 @@ namespace MELLANIA.Framework
                     // column selected again gets its count appended, for example
                     // MELLANIAWithTBL_A1 for its second appearance. These fields are the caller's
                     // objects, so the change persists after the call.
-                    for (int s_loop_index = 0; s_loop_index < selectFields.Count; s_loop_index++)
+                    for (int fieldIndex = 0; fieldIndex < selectFields.Count; fieldIndex++)
                     {
-                        DataField field = selectFields[s_loop_index];
+                        DataField field = selectFields[fieldIndex];
                         // The select fields' columns are counted together with the ON columns.
                         // This means a column used once in ON and once in SELECT counts as seen
                         // twice for the CTE check below.
@@ -1754,10 +1754,10 @@ namespace MELLANIA.Framework
             StringBuilder selectOutNames = new StringBuilder();
             StringBuilder tables = new StringBuilder();
 
-            short index2 = 0;
+            short paramIndex = 0;
             foreach (DataField item in selectFields)
             {
-                if (index2 > 0)
+                if (paramIndex > 0)
                 {
                     selectNames.Append(",");
                     selectOutNames.Append(",");
@@ -1775,11 +1775,11 @@ namespace MELLANIA.Framework
                 {
                     selectOutNames.Append(FormatTableName(item.FieldName) ?? "");
                 }
-                index2++;
+                paramIndex++;
             }
 
             result.Append(selectOutNames.ToString());
-            index2 = 0;
+            paramIndex = 0;
 
             DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
 
@@ -1829,7 +1829,7 @@ namespace MELLANIA.Framework
                         }
                     }
                 }
-                tables.Append(FormatJoinOnQueryString(command, join, ref index2, true));
+                tables.Append(FormatJoinOnQueryString(command, join, ref paramIndex, true));
             }
 
             // Page window rows. Example: pageIndex 3 and pageSize 10 give endRow 30 and startRow
@@ -1844,7 +1844,7 @@ namespace MELLANIA.Framework
             result.Append(" FROM ");
             result.Append(tables.ToString());
 
-            result.Append(FormatQueryItemCollection(command, query, ref index2, true));
+            result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true));
 
             // With a zero or negative end row, a false condition is added so the page comes back
             // empty. AND is used when a WHERE clause was already written, and WHERE otherwise.
@@ -1871,10 +1871,10 @@ namespace MELLANIA.Framework
                 result.Append(" WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + ((startRow >= 0) ? " TOP " + startRow.ToString() + " " : ((endRow >= 0) ? " TOP " + endRow.ToString() + " " : " ")) + FormatDataFieldString(PrimaryKey, true, true) + " FROM ");
                 result.Append(tables.ToString());
 
-                // The filter is formatted a second time with the continuing index2. This adds a
+                // The filter is formatted a second time with the continuing paramIndex. This adds a
                 // second set of parameters under new names carrying the same values, so each copy
                 // of the condition has its own parameters.
-                result.Append(FormatQueryItemCollection(command, query, ref index2, true, true));
+                result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, true));
                 result.Append(FormatOrderBy(orderby, true));
 
                 result.Append(")");
