@@ -328,7 +328,7 @@ namespace MELLANIA.Framework
                 // When the two columns differ in DbType, both sides are wrapped in CONVERT to
                 // VARCHAR so they can be compared as text. If either side is a Guid, VARCHAR(36)
                 // is used.
-                needConvertType = !(item.Field.FiledType == item.ValueField.FiledType);
+                needConvertType = item.Field.FiledType != item.ValueField.FiledType;
                 if (item.Operation == Operator.Equal)
                 {
                     // In column comparisons each side passes the other field as the "value"
@@ -1769,11 +1769,11 @@ namespace MELLANIA.Framework
                 // is set, otherwise the field name.
                 if (!string.IsNullOrWhiteSpace(item.AnotherName))
                 {
-                    selectOutNames.Append(FormatTableName(item.AnotherName) ?? "");
+                    selectOutNames.Append(FormatTableName(item.AnotherName));
                 }
                 else
                 {
-                    selectOutNames.Append(FormatTableName(item.FieldName) ?? "");
+                    selectOutNames.Append(FormatTableName(item.FieldName));
                 }
                 paramIndex++;
             }
