@@ -77,16 +77,16 @@ namespace MELLANIA.Framework
             // parameter names never clash.
             paramIndex = 1;
 
-            // Example: pageSize 10 and pageIndex 3 give Count 30 and lPageIndex 20. Rows 21 to 30
+            // Example: pageSize 10 and pageIndex 3 give endRow 30 and startRow 20. Rows 21 to 30
             // are returned.
-            int Count = pageIndex * pageSize;
-            int lPageIndex = Count - pageSize;
-            sql.Append(" FROM (SELECT " + (Count > 0 ? " TOP " + Count.ToString() + " " : " ") + " * FROM [" + tableName + "] ");
+            int endRow = pageIndex * pageSize;
+            int startRow = endRow - pageSize;
+            sql.Append(" FROM (SELECT " + (endRow > 0 ? " TOP " + endRow.ToString() + " " : " ") + " * FROM [" + tableName + "] ");
             sql.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, false));
 
-            // A zero or negative Count means no page was asked for. "1=0" then makes the outer set
+            // A zero or negative endRow means no page was asked for. "1=0" then makes the outer set
             // empty, and it is joined with AND when a WHERE clause was already written.
-            if (Count <= 0)
+            if (endRow <= 0)
             {
                 if (query != null && query.Count > 0)
                     sql.Append(" AND 1=0 ");
@@ -94,13 +94,13 @@ namespace MELLANIA.Framework
                     sql.Append(" WHERE 1=0 ");
             }
             sql.Append(FormatOrderBy(orderby, true));
-            sql.Append(") as tb WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + (lPageIndex > 0 ? " TOP " + lPageIndex.ToString() + " " : " ")
+            sql.Append(") as tb WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + (startRow > 0 ? " TOP " + startRow.ToString() + " " : " ")
                 + FormatDataFieldString(PrimaryKey, false, true) + " FROM [" + tableName + "] ");
 
             sql.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, false));
-            // On the first page lPageIndex is 0. "1=0" makes the NOT IN list empty, so no rows are
+            // On the first page startRow is 0. "1=0" makes the NOT IN list empty, so no rows are
             // excluded.
-            if (lPageIndex <= 0)
+            if (startRow <= 0)
             {
                 if (query != null && query.Count > 0)
                     sql.Append(" AND 1=0 ");
@@ -152,14 +152,14 @@ namespace MELLANIA.Framework
                 tables.Append(FormatJoinOnQueryString(command, ji, ref paramIndex, true));
             }
 
-            int Count = pageIndex * pageSize;
-            int lpageIndex = Count - pageSize;
-            sql.Append(" FROM (SELECT " + (Count > 0 ? " TOP " + Count.ToString() + " " : " ") + " ");
+            int endRow = pageIndex * pageSize;
+            int startRow = endRow - pageSize;
+            sql.Append(" FROM (SELECT " + (endRow > 0 ? " TOP " + endRow.ToString() + " " : " ") + " ");
             sql.Append(fields_start.ToString());
             sql.Append(" FROM ");
             sql.Append(tables.ToString());
             sql.Append(FormatQueryItemCollection(command, query, ref paramIndex, true));
-            if (Count <= 0)
+            if (endRow <= 0)
             {
                 if (query != null && query.Count > 0)
                     sql.Append(" AND 1=0 ");
@@ -170,9 +170,9 @@ namespace MELLANIA.Framework
             sql.Append(") as tb");
             // The NOT IN filter is added only after the first page. On page 1 the TOP set alone
             // already holds the wanted rows.
-            if (lpageIndex > 0)
+            if (startRow > 0)
             {
-                sql.Append(" WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + (lpageIndex > 0 ? " TOP " + lpageIndex.ToString() + " " : " ")
+                sql.Append(" WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + (startRow > 0 ? " TOP " + startRow.ToString() + " " : " ")
                     + FormatDataFieldString(PrimaryKey, true, true) + " FROM ");
                 sql.Append(tables.ToString());
                 sql.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, true));
