@@ -202,7 +202,7 @@ namespace MELLANIA.Framework
 
         /// <summary>
         /// Overloads without a topN argument pass -1 for it. Overloads without selectFields, query
-        /// or orderby pass null for that argument. All of them reach the worker at line 248.
+        /// or orderby pass null for that argument. All of them reach the private worker below.
         /// </summary>
         public static IDataReader ExecuteReaderBySingleTable(Transaction transaction, string tableName, List<DataField> selectFields, QueryItemCollection query, OrderByItemCollection orderby)
         {
@@ -796,8 +796,8 @@ namespace MELLANIA.Framework
         #region ExecuteDataTable
         /// <summary>
         /// The only public worker that takes a raw DbTransaction. A null transaction runs outside
-        /// any transaction. No tableNames are given, so the tables come from selectFields, query
-        /// and orderby as at line 760. Only the first result set is returned.
+        /// any transaction. No tableNames are given, so the tables come from selectFields and query,
+        /// as in the reader worker without tableNames. Only the first result set is returned.
         /// </summary>
         public static DataTable ExecuteDataTableByMuiltTable(DatabaseEngine engine, DbTransaction transaction, int topN, List<DataField> selectFields, QueryItemCollection query, OrderByItemCollection orderby)
         {
@@ -817,8 +817,8 @@ namespace MELLANIA.Framework
         #endregion
         #region ExecuteReader 通过List语句
         /// <summary>
-        /// Multi-table reader overloads with no tableNames. These resolve to the worker at line
-        /// 760, not the one at line 685. Missing topN is -1.
+        /// Multi-table reader overloads with no tableNames. These resolve to the worker below,
+        /// not the one above that takes tableNames. Missing topN is -1.
         /// </summary>
         public static IDataReader ExecuteReaderByMuiltTable(Transaction transaction, List<DataField> selectFields, QueryItemCollection query, OrderByItemCollection orderby)
         {
@@ -992,7 +992,7 @@ namespace MELLANIA.Framework
 
         /// <summary>
         /// Multi-table aggregate with an explicit join list, built by the GetFunction overload that
-        /// takes joinTables. The paging counts at lines 1352 and 1373 come through here.
+        /// takes joinTables. The multi-table paging counts come through here.
         /// </summary>
         private static object ExecuteFunctionByMultiTable(DatabaseEngine engine, DbTransaction transaction, Polymerization polymerization, DataField field, List<JoinItem> joinTables, QueryItemCollection query)
         {
@@ -1012,7 +1012,7 @@ namespace MELLANIA.Framework
 
         /// <summary>
         /// Routes through the DBName overload with string.Empty. Unlike the single-table overloads
-        /// at line 815, this builds the engine with the string constructor.
+        /// without a DBName, this builds the engine with the string constructor.
         /// </summary>
         public static object ExecuteFunctionByMultiTable(Polymerization polymerization, DataField field, QueryItemCollection query)
         {
@@ -1099,7 +1099,7 @@ namespace MELLANIA.Framework
             return UpdateDynamicByMultiTable(transaction.CurrentDataBaseEngine, transaction.CurrentTransaction, tableName, update, query);
         }
         /// <summary>
-        /// A null query is passed through, as at line 901.
+        /// A null query is passed through, as in UpdateDynamicBySingleTable.
         /// </summary>
         public static int UpdateDynamicByMultiTable(Transaction transaction, string tableName, UpdateItemCollection update)
         {
@@ -1288,7 +1288,7 @@ namespace MELLANIA.Framework
         #endregion
         #region (带总行数输出)SQLSERVER中因为ROW_NUMBER() 排序字段不能为文本格式，所以第一个参数为主键
         /// <summary>
-        /// The same shapes as above plus rowsCount. They reach the worker at line 1200, which runs
+        /// The same shapes as above plus rowsCount. They reach the private worker below, which runs
         /// COUNT over PrimaryKey with the same query.
         /// </summary>
         public static DataTable ExecuteDataTableBySingleTablePage(DatabaseEngine engine, string tableName, DataField PrimaryKey, int pageSize, int pageIndex, out int rowsCount)
@@ -1386,7 +1386,7 @@ namespace MELLANIA.Framework
         /// Single-table paging with a total row count. COUNT is taken over PrimaryKey with the same
         /// query, ignoring orderby and the page window. The count runs before the page here, and
         /// either order works because ExecuteDataSet reads the whole page before returning. The
-        /// list version at line 1546 has to count after its reader closes instead.
+        /// typed-list version has to count after its reader closes instead.
         /// </summary>
         private static DataTable ExecuteDataTableBySingleTablePage(DatabaseEngine engine, DbTransaction transaction, string tableName, DataField PrimaryKey, List<DataField> selectFields, QueryItemCollection query, OrderByItemCollection orderby, int pageSize, int pageIndex, out int rowsCount)
         {
@@ -1459,7 +1459,7 @@ namespace MELLANIA.Framework
         #region 带总记录数
         #region SQL2008的方式
         /// <summary>
-        /// Engine overloads without onSQL2005 pass false. They resolve to the worker at line 1362,
+        /// Engine overloads without onSQL2005 pass false. They resolve to the worker that takes onSQL2005,
         /// so the join list is cloned for the count.
         /// </summary>
         public static DataTable ExecuteDataTableByMultiTablePage(DatabaseEngine engine, DataField PrimaryKey, List<DataField> selectFields, List<JoinItem> joinTables, int pageSize, int pageIndex, out int rowsCount)
@@ -1499,8 +1499,8 @@ namespace MELLANIA.Framework
         
         /// <summary>
         /// The Transaction overloads with rowsCount have no onSQL2005 parameter. Overload
-        /// resolution sends them to the worker at line 1345, so transactional callers always get
-        /// the false mode. The DatabaseEngine overloads reach line 1362 instead, passing false
+        /// resolution sends them to the worker without onSQL2005, so transactional callers always get
+        /// the false mode. The DatabaseEngine overloads reach the one that takes it instead, passing false
         /// unless a flag is given.
         /// </summary>
         public static DataTable ExecuteDataTableByMultiTablePage(Transaction transaction, DataField PrimaryKey, List<DataField> selectFields, List<JoinItem> joinTables, int pageSize, int pageIndex, out int rowsCount)
@@ -1544,7 +1544,7 @@ namespace MELLANIA.Framework
         #region SQL2008的方式
 
         /// <summary>
-        /// Same as line 1311, except the caller's onSQL2005 value goes to the generator unchanged.
+        /// Same as the worker above, except the caller's onSQL2005 value goes to the generator unchanged.
         /// </summary>
         private static DataTable ExecuteDataTableByMultiTablePage(DatabaseEngine engine, DbTransaction transaction, DataField PrimaryKey, List<DataField> selectFields, List<JoinItem> joinTables, QueryItemCollection query, OrderByItemCollection orderby, int pageSize, int pageIndex,bool onSQL2005)
         {
@@ -1563,7 +1563,7 @@ namespace MELLANIA.Framework
         }
         /// <summary>
         /// Row-count paging that always passes false for onSQL2005. All the Transaction overloads
-        /// with rowsCount end here. Unlike line 1362, no copy of joinTables is made. The count
+        /// with rowsCount end here. Unlike the worker below, no copy of joinTables is made. The count
         /// query receives the same JoinItem objects that were already handed to
         /// SelectMultiTableByPage.
         /// </summary>
@@ -1574,8 +1574,8 @@ namespace MELLANIA.Framework
             {
                 if (transaction == null)
                 {
-                    // The count is built by GetFunction with joinTables through the worker at line
-                    // 868, not by GetFunctionByMultiTable. It counts PrimaryKey over the joined
+                    // The count is built by GetFunction with joinTables through the ExecuteFunctionByMultiTable
+                    // worker that takes them, not by GetFunctionByMultiTable. It counts PrimaryKey over the joined
                     // tables filtered by query.
                     rowsCount = Convert.ToInt32(ExecuteFunctionByMultiTable(engine, Polymerization.COUNT, PrimaryKey, joinTables, query));
                     return engine.ExecuteDataSet(command).Tables[0];
@@ -1603,7 +1603,7 @@ namespace MELLANIA.Framework
                 // A null joinTables throws NullReferenceException here, before any statement runs.
                 // Each item is cloned rather than the list merely re-listed, so the count query
                 // never shares a JoinItem object with the page command. With two joins, newMulti
-                // holds two new objects, and joinTables keeps its two originals for line 1368.
+                // holds two new objects, and joinTables keeps its two originals for the page command.
                 foreach (JoinItem item in joinTables) newMulti.Add( item.Clone() );
                 using (DbCommand command = generate.SelectMultiTableByPage(PrimaryKey, selectFields, joinTables, query, orderby, pageSize, pageIndex,onSQL2005))
                 {
@@ -1740,7 +1740,7 @@ namespace MELLANIA.Framework
         #endregion
         #region (带总行数输出)
         /// <summary>
-        /// The same shapes plus rowsCount. They reach the worker at line 1546, which counts after
+        /// The same shapes plus rowsCount. They reach the private worker below, which counts after
         /// the page has been read.
         /// </summary>
         public static List<T> ExecuteListBySingleTablePage<T>(DatabaseEngine engine, int pageSize, int pageIndex, out int rowsCount) where T : TableMetadata
@@ -1834,7 +1834,7 @@ namespace MELLANIA.Framework
                     {
                         // A separate local is used here, unlike ExecuteListBySingleTablePage
                         // without a count, so instance keeps the template that supplies
-                        // GetPrimaryKeyField at line 1563. Every row still gets its own object.
+                        // GetPrimaryKeyField for the count below. Every row still gets its own object.
                         T item = Activator.CreateInstance<T>();
                         item.SetValue(reader);
                         rValue.Add(item);
