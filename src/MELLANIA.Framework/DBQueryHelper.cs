@@ -1599,12 +1599,12 @@ namespace MELLANIA.Framework
         {
             using (GenerateBase generate = CreateGenerate(engine))
             {
-                List<JoinItem> newMulti=new List<JoinItem>();
+                List<JoinItem> countJoins=new List<JoinItem>();
                 // A null joinTables throws NullReferenceException here, before any statement runs.
                 // Each item is cloned rather than the list merely re-listed, so the count query
-                // never shares a JoinItem object with the page command. With two joins, newMulti
+                // never shares a JoinItem object with the page command. With two joins, countJoins
                 // holds two new objects, and joinTables keeps its two originals for the page command.
-                foreach (JoinItem item in joinTables) newMulti.Add( item.Clone() );
+                foreach (JoinItem item in joinTables) countJoins.Add( item.Clone() );
                 using (DbCommand command = generate.SelectMultiTableByPage(PrimaryKey, selectFields, joinTables, query, orderby, pageSize, pageIndex,onSQL2005))
                 {
 
@@ -1614,7 +1614,7 @@ namespace MELLANIA.Framework
                         // Outside a transaction they are not tied together, so rowsCount describes
                         // the matching rows at the moment of the count. Only the count depends on
                         // the cloned list; the page command already holds its own SQL.
-                        rowsCount = Convert.ToInt32(ExecuteFunctionByMultiTable(engine, Polymerization.COUNT, PrimaryKey, newMulti, query));
+                        rowsCount = Convert.ToInt32(ExecuteFunctionByMultiTable(engine, Polymerization.COUNT, PrimaryKey, countJoins, query));
                         return engine.ExecuteDataSet(command).Tables[0];
                     }
                     else
@@ -1624,7 +1624,7 @@ namespace MELLANIA.Framework
                         // whatever pageSize and pageIndex are. For example, with 45 matching rows
                         // and pageSize 10, rowsCount is 45 for every pageIndex, and a caller
                         // computing pages gets ceiling(45 / 10) = 5.
-                        rowsCount = Convert.ToInt32(ExecuteFunctionByMultiTable(engine, transaction, Polymerization.COUNT, PrimaryKey, newMulti, query));
+                        rowsCount = Convert.ToInt32(ExecuteFunctionByMultiTable(engine, transaction, Polymerization.COUNT, PrimaryKey, countJoins, query));
                         return engine.ExecuteDataSet(transaction, command).Tables[0];
                     }
                 }
