@@ -328,7 +328,7 @@ namespace MELLANIA.Framework
                 // When the two columns differ in DbType, both sides are wrapped in CONVERT to
                 // VARCHAR so they can be compared as text. If either side is a Guid, VARCHAR(36)
                 // is used.
-                needConvertType = !(item.Field.FiledType == item.ValueField.FiledType);
+                needConvertType = item.Field.FiledType != item.ValueField.FiledType;
                 if (item.Operation == Operator.Equal)
                 {
                     // In column comparisons each side passes the other field as the "value"
@@ -763,11 +763,11 @@ namespace MELLANIA.Framework
             if (string.IsNullOrEmpty(tableName))
                 throw new Exception("表名不能为空。");
 
-            StringBuilder builderValus = new StringBuilder(" INSERT INTO " + FormatTableName(tableName) + " (");
+            StringBuilder result = new StringBuilder(" INSERT INTO " + FormatTableName(tableName) + " (");
             StringBuilder builderValues = new StringBuilder(" VALUES(");
             // The command is created with the partial text only so that parameters can be
             // attached. CommandText is replaced at the end.
-            DbCommand command = m_engine.GetSqlStringCommand(builderValus.ToString());
+            DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
 
             short index = 0;
             foreach (DataFieldValue item in insertFields)
@@ -777,11 +777,11 @@ namespace MELLANIA.Framework
                 {
                     if (index > 0)
                     {
-                        builderValus.Append(",");
+                        result.Append(",");
                         builderValues.Append(",");
                     }
 
-                    builderValus.Append(FormatDataFieldString(item.Field, false, true));
+                    result.Append(FormatDataFieldString(item.Field, false, true));
                     // Insert parameters are named after the field, not by position.
                     builderValues.Append(FormatParameterName(item.Field.FieldName));
                     m_engine.AddInParameter(command, FormatParameterName(item.Field.FieldName), item.Field.FiledType, item.Value);
@@ -790,8 +790,8 @@ namespace MELLANIA.Framework
                 }
             }
 
-            builderValus.Append(")" + builderValues.ToString() + ") ");
-            command.CommandText = builderValus.ToString();
+            result.Append(")" + builderValues.ToString() + ") ");
+            command.CommandText = result.ToString();
             return command;
         }
 
@@ -900,11 +900,11 @@ namespace MELLANIA.Framework
         /// <returns>DbCommand</returns>
         public virtual DbCommand Delete(string tableName, QueryItemCollection query)
         {
-            StringBuilder builderValus = new StringBuilder(" DELETE FROM " + FormatTableName(tableName) + " ");
-            DbCommand command = m_engine.GetSqlStringCommand(builderValus.ToString());
+            StringBuilder result = new StringBuilder(" DELETE FROM " + FormatTableName(tableName) + " ");
+            DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
             // With an empty query no WHERE clause is written.
-            builderValus.Append(FormatQueryItemCollection(command, query, true));
-            command.CommandText = builderValus.ToString();
+            result.Append(FormatQueryItemCollection(command, query, true));
+            command.CommandText = result.ToString();
             return command;
         }
 
@@ -1361,7 +1361,7 @@ namespace MELLANIA.Framework
             result = new StringBuilder();
             result.Append(" FROM " + FormatTableName(field.TableName));
 
-            short index2 = 0;
+            short paramIndex = 0;
 
             // Joins are walked in list order, and each pass may rewrite JoinTable and AnotherName
             // on the caller's JoinItem objects. Those changes persist after the call, so a list
@@ -1423,12 +1423,12 @@ namespace MELLANIA.Framework
                     }
                 }
 
-                result.Append(FormatJoinOnQueryString(command, join, ref index2, true));
+                result.Append(FormatJoinOnQueryString(command, join, ref paramIndex, true));
             }
 
-            // index2 is shared with the join ON clauses, so WHERE parameters continue numbering
+            // paramIndex is shared with the join ON clauses, so WHERE parameters continue numbering
             // after the join parameters and no name is reused.
-            result.Append(FormatQueryItemCollection(command, query, ref index2, true, true));
+            result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, true));
 
             command.CommandText += result.ToString();
             return command;
@@ -1670,9 +1670,9 @@ namespace MELLANIA.Framework
                     // column selected again gets its count appended, for example
                     // MELLANIAWithTBL_A1 for its second appearance. These fields are the caller's
                     // objects, so the change persists after the call.
-                    for (int s_loop_index = 0; s_loop_index < selectFields.Count; s_loop_index++)
+                    for (int fieldIndex = 0; fieldIndex < selectFields.Count; fieldIndex++)
                     {
-                        DataField field = selectFields[s_loop_index];
+                        DataField field = selectFields[fieldIndex];
                         // The select fields' columns are counted together with the ON columns.
                         // This means a column used once in ON and once in SELECT counts as seen
                         // twice for the CTE check below.
@@ -1752,12 +1752,12 @@ namespace MELLANIA.Framework
 
             StringBuilder selectNames = new StringBuilder();
             StringBuilder selectOutNames = new StringBuilder();
-            StringBuilder endReault = new StringBuilder();
+            StringBuilder tables = new StringBuilder();
 
-            short index2 = 0;
+            short paramIndex = 0;
             foreach (DataField item in selectFields)
             {
-                if (index2 > 0)
+                if (paramIndex > 0)
                 {
                     selectNames.Append(",");
                     selectOutNames.Append(",");
@@ -1769,24 +1769,24 @@ namespace MELLANIA.Framework
                 // is set, otherwise the field name.
                 if (!string.IsNullOrWhiteSpace(item.AnotherName))
                 {
-                    selectOutNames.Append(FormatTableName(item.AnotherName) ?? "");
+                    selectOutNames.Append(FormatTableName(item.AnotherName));
                 }
                 else
                 {
-                    selectOutNames.Append(FormatTableName(item.FieldName) ?? "");
+                    selectOutNames.Append(FormatTableName(item.FieldName));
                 }
-                index2++;
+                paramIndex++;
             }
 
             result.Append(selectOutNames.ToString());
-            index2 = 0;
+            paramIndex = 0;
 
             DbCommand command = m_engine.GetSqlStringCommand(result.ToString());
 
-            endReault.Append(FormatTableName(PrimaryKey.TableName));
+            tables.Append(FormatTableName(PrimaryKey.TableName));
 
             // This performs the same join renaming as the joined aggregate, but it checks against
-            // the primary key's table. The join text is kept in endReault so it can be written
+            // the primary key's table. The join text is kept in tables so it can be written
             // twice: once for the page window and once for the rows to skip.
             for (int index = 0; index < joinTables.Count; index++)
             {
@@ -1829,7 +1829,7 @@ namespace MELLANIA.Framework
                         }
                     }
                 }
-                endReault.Append(FormatJoinOnQueryString(command, join, ref index2, true));
+                tables.Append(FormatJoinOnQueryString(command, join, ref paramIndex, true));
             }
 
             // Page window rows. Example: pageIndex 3 and pageSize 10 give endRow 30 and startRow
@@ -1842,9 +1842,9 @@ namespace MELLANIA.Framework
             result.Append(selectNames.ToString());
 
             result.Append(" FROM ");
-            result.Append(endReault.ToString());
+            result.Append(tables.ToString());
 
-            result.Append(FormatQueryItemCollection(command, query, ref index2, true));
+            result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true));
 
             // With a zero or negative end row, a false condition is added so the page comes back
             // empty. AND is used when a WHERE clause was already written, and WHERE otherwise.
@@ -1869,12 +1869,12 @@ namespace MELLANIA.Framework
             if (startRow > 0)
             {
                 result.Append(" WHERE " + FormatDataFieldString(PrimaryKey, false, true) + " NOT IN(SELECT " + ((startRow >= 0) ? " TOP " + startRow.ToString() + " " : ((endRow >= 0) ? " TOP " + endRow.ToString() + " " : " ")) + FormatDataFieldString(PrimaryKey, true, true) + " FROM ");
-                result.Append(endReault.ToString());
+                result.Append(tables.ToString());
 
-                // The filter is formatted a second time with the continuing index2. This adds a
+                // The filter is formatted a second time with the continuing paramIndex. This adds a
                 // second set of parameters under new names carrying the same values, so each copy
                 // of the condition has its own parameters.
-                result.Append(FormatQueryItemCollection(command, query, ref index2, true, true));
+                result.Append(FormatQueryItemCollection(command, query, ref paramIndex, true, true));
                 result.Append(FormatOrderBy(orderby, true));
 
                 result.Append(")");
