@@ -311,8 +311,8 @@ namespace MELLANIA.Framework
             QueryItemCollection query = new QueryItemCollection(PrimaryKeyDataField, Operator.Equal, PrimaryKeyValue);
             using (IDataReader idr = 
                 m_transaction == null ?
-                DBQueryHelper.ExecuteReaderBySingleTable(m_engine, m_t.GetTableName(), query, (OrderByItemCollection)null) :
-                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, m_t.GetTableName(), query, (OrderByItemCollection)null))
+                DBQueryHelper.ExecuteReaderBySingleTable(m_engine, m_t.GetTableName(), query, null) :
+                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, m_t.GetTableName(), query, null))
             {
                 // The reader is closed here before the early return; the using block still
                 // disposes it on every exit path.
@@ -340,8 +340,8 @@ namespace MELLANIA.Framework
             QueryItemCollection query = new QueryItemCollection(m_t.GetPrimaryKeyField(), Operator.Equal, PrimaryKeyValue);
             using (IDataReader idr = 
                 m_transaction == null ?
-                DBQueryHelper.ExecuteReaderBySingleTable(m_engine, m_t.GetTableName(), query, (OrderByItemCollection)null) :
-                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, m_t.GetTableName(), query, (OrderByItemCollection)null))
+                DBQueryHelper.ExecuteReaderBySingleTable(m_engine, m_t.GetTableName(), query, null) :
+                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, m_t.GetTableName(), query, null))
             {
                 if (idr.Read())
                 {
@@ -373,12 +373,10 @@ namespace MELLANIA.Framework
         {
             List<T> list = new List<T>();
 
-                IDataReader idr = 
+                using (IDataReader idr = 
                         m_transaction == null ?
                         DBQueryHelper.ExecuteReaderBySingleTable(m_engine, topN, m_t.GetTableName(), query, orderby) :
-                        DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, topN, m_t.GetTableName(), query, orderby);
-
-                using (idr)
+                        DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, topN, m_t.GetTableName(), query, orderby))
                 {
                     while (idr.Read())
                     {
@@ -405,12 +403,10 @@ namespace MELLANIA.Framework
         {
             // A topN of 1 limits the query to one row. With orderby, this is the first row in that
             // order.
-            IDataReader idr = 
+            using (IDataReader idr = 
                 m_transaction == null ?
                 DBQueryHelper.ExecuteReaderBySingleTable(m_engine, 1, m_t.GetTableName(), query, orderby) :
-                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, 1, m_t.GetTableName(), query, orderby);
-
-            using (idr)
+                DBQueryHelper.ExecuteReaderBySingleTable(m_transaction, 1, m_t.GetTableName(), query, orderby))
             {
                 // The loop body returns on the first row, so it runs at most once; it acts as an
                 // if.
