@@ -513,7 +513,7 @@ namespace MELLANIA.Framework
             // The Estate field has an empty table name, so it is written unqualified in the
             // UPDATE.
             DataField estateField = new DataField(string.Empty, "Estate", DbType.Int32, false, false);
-            UpdateCollect.Add(new UpdateItem(estateField, (object)(int)Estate.Delete));
+            UpdateCollect.Add(new UpdateItem(estateField, (int)Estate.Delete));
             QueryItemCollection queryCollect = new QueryItemCollection();
             // Only equality on the single given field is used. Every row with that value is
             // marked.
