@@ -19,7 +19,7 @@ namespace MELLANIA.Framework
         private DbConnection m_conn = null;
         private string m_dbName = string.Empty;
         private string m_connStr = string.Empty;
-        private Boolean m_IsDisposable = false;
+        private Boolean m_IsDisposed = false;
  
         /// <summary>
         /// When isOpen is false, the connection is opened later by the first use of
@@ -69,13 +69,13 @@ namespace MELLANIA.Framework
         /// Called with true, closes and disposes the shared connection. The finalizer passes false
         /// and leaves the connection, a managed object, to its own finalizer.
         /// </summary>
-        public void Dispose(Boolean IsDispose)
+        public void Dispose(Boolean disposing)
         {
-            if (m_IsDisposable)
+            if (m_IsDisposed)
                 return;
 
-            m_IsDisposable = IsDispose;
-            if (IsDispose)
+            m_IsDisposed = disposing;
+            if (disposing)
                 m_conn.Dispose();
         }
 

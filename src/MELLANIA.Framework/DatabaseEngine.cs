@@ -29,7 +29,7 @@ namespace MELLANIA.Framework
         /// </summary>
         public DatabaseEngine() : this(string.Empty) { }
         AccessDatabase m_dataBase = null;
-        bool m_IsDisposable = false;
+        bool m_IsDisposed = false;
 
         public DatabaseEngine(string configFilePath, bool absolutePath)
         {
@@ -514,13 +514,13 @@ namespace MELLANIA.Framework
         /// 释放对数据库的连接所使用资源
         /// </summary>
         /// <param name="disposing"></param>
-        public void Dispose(bool IsDispose)
+        public void Dispose(bool disposing)
         {
-            if (m_IsDisposable)
+            if (m_IsDisposed)
                 return;
-            m_IsDisposable = IsDispose;
+            m_IsDisposed = disposing;
 
-            if (IsDispose && m_dataBase != null)
+            if (disposing && m_dataBase != null)
                 m_dataBase.Dispose();
 
         }

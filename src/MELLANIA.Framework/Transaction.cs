@@ -119,15 +119,15 @@ namespace MELLANIA.Framework
         #endregion
         #region IDisposable 成员
 
-        private bool m_IsDisposable = false;
+        private bool m_IsDisposed = false;
         /// <summary>
         /// Managed objects are disposed only when called with true. The finalizer path passes false
         /// and does not set the disposed flag.
         /// </summary>
-        public void Dispose(bool IsDispose)
+        public void Dispose(bool disposing)
         {
-            if (m_IsDisposable) return;
-            if (IsDispose)
+            if (m_IsDisposed) return;
+            if (disposing)
             {
                 //释放资源支持应用程序员显式调用
                 if (m_transaction != null)
@@ -146,7 +146,7 @@ namespace MELLANIA.Framework
                     m_engine = null;
                 }
             }
-            m_IsDisposable = IsDispose;
+            m_IsDisposed = disposing;
         }
 
         /// <summary>
