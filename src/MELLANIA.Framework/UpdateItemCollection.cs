@@ -47,9 +47,9 @@ namespace MELLANIA.Framework
                 List.Add(item);
         }
 
-        public void Remove(UpdateItem queryItem)
+        public void Remove(UpdateItem updateItem)
         {
-            List.Remove(queryItem);
+            List.Remove(updateItem);
         }
 
         /// <summary>
