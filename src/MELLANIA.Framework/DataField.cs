@@ -91,15 +91,15 @@ namespace MELLANIA.Framework
         /// <summary>
         /// The remark is stored as Remarks, and Len is 0.
         /// </summary>
-        public DataField(String tableName, String fieldName, DbType fieldType, Boolean isPrimaryKey, Boolean isIdentity, Boolean isAllowDBNull, String anotherName, string remarts)
-        : this(tableName, fieldName, fieldType, isPrimaryKey, isIdentity, isAllowDBNull, anotherName, remarts, 0)
+        public DataField(String tableName, String fieldName, DbType fieldType, Boolean isPrimaryKey, Boolean isIdentity, Boolean isAllowDBNull, String anotherName, string remarks)
+        : this(tableName, fieldName, fieldType, isPrimaryKey, isIdentity, isAllowDBNull, anotherName, remarks, 0)
         { }
 
         /// <summary>
         /// Every other constructor ends up here. AnotherTableName is never set by any constructor,
         /// so it starts as null.
         /// </summary>
-        public DataField(String tableName, String fieldName, DbType fieldType, Boolean isPrimaryKey, Boolean isIdentity, Boolean isAllowDBNull, String anotherName, string remarts, int len)
+        public DataField(String tableName, String fieldName, DbType fieldType, Boolean isPrimaryKey, Boolean isIdentity, Boolean isAllowDBNull, String anotherName, string remarks, int len)
          {
             m_tableName = tableName;
             m_fieldName = fieldName;
@@ -108,7 +108,7 @@ namespace MELLANIA.Framework
             m_isIdentity = isIdentity;
             m_isAllowDBNull = isAllowDBNull;
             m_anotherName = anotherName;
-            m_Remarks = remarts;
+            m_Remarks = remarks;
             m_len = len;
         }
         #region 属性
