@@ -502,7 +502,7 @@ namespace MELLANIA.Framework
         /// </summary>
         /// <param name="list">泛型 List 对象</param>
         /// <returns></returns>
-        public T[] ToArrayList(List<T> list)
+        public T[] ToArray(List<T> list)
         {
             // Copies the references in list order; an empty list gives an empty array, and a null
             // list throws.
