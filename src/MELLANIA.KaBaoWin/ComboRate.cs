@@ -20,56 +20,56 @@ namespace MELLANIA.KaBaoWin
         /// <summary>
         /// 方式
         /// </summary>
-        private string fc;
+        private string comboID;
         /// <summary>
         /// 费率
         /// </summary>
-        private string fd;
+        private string rateID;
         /// <summary>
         /// 费率名称
         /// </summary>
-        private string fe;
+        private string rateName;
         /// <summary>
         /// 产品
         /// </summary>
-        private string ff;
+        private string usid;
         /// <summary>
         /// POS服务费(%)
         /// </summary>
-        private decimal fg;
+        private decimal posFeeRate;
         /// <summary>
         /// 最小金额
         /// </summary>
-        private decimal fh;
+        private decimal minAmt;
         /// <summary>
         /// 最大金额
         /// </summary>
-        private decimal fi;
+        private decimal maxAmt;
         /// <summary>
         /// 默认
         /// </summary>
-        private int fj;
+        private int isActive;
         /// <summary>
         /// 分润比率(%)
         /// </summary>
-        private decimal fk;
+        private decimal amtRate;
         /// <summary>
         /// 交易笔数/日
         /// </summary>
-        private int fl;
+        private int maxCount;
         /// <summary>
         /// 计划设置-套数
         /// </summary>
-        private decimal fm;
+        private decimal planTotalAmt;
         /// <summary>
         /// 金额/件
         /// </summary>
-        private decimal fn;
-        private int fo;
+        private decimal planAmt;
+        private int planCount;
         /// <summary>
         /// 状态
         /// </summary>
-        private int fp;
+        private int estate;
 
 
         /// <summary>
@@ -77,109 +77,109 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public string ComboID
         {
-            get { return fc; }
-            set { fc = value; }
+            get { return comboID; }
+            set { comboID = value; }
         }
         /// <summary>
         /// 费率
         /// </summary>
         public string RateID
         {
-            get { return fd; }
-            set { fd = value; }
+            get { return rateID; }
+            set { rateID = value; }
         }
         /// <summary>
         /// 费率名称
         /// </summary>
         public string RateName
         {
-            get { return fe; }
-            set { fe = value; }
+            get { return rateName; }
+            set { rateName = value; }
         }
         /// <summary>
         /// 产品
         /// </summary>
         public string USID
         {
-            get { return ff; }
-            set { ff = value; }
+            get { return usid; }
+            set { usid = value; }
         }
         /// <summary>
         /// POS服务费(%)
         /// </summary>
         public decimal POSFeeRate
         {
-            get { return fg; }
-            set { fg = value; }
+            get { return posFeeRate; }
+            set { posFeeRate = value; }
         }
         /// <summary>
         /// 最小金额
         /// </summary>
         public decimal MinAmt
         {
-            get { return fh; }
-            set { fh = value; }
+            get { return minAmt; }
+            set { minAmt = value; }
         }
         /// <summary>
         /// 最大金额
         /// </summary>
         public decimal MaxAmt
         {
-            get { return fi; }
-            set { fi = value; }
+            get { return maxAmt; }
+            set { maxAmt = value; }
         }
         /// <summary>
         /// 默认
         /// </summary>
         public int IsActive
         {
-            get { return fj; }
-            set { fj = value; }
+            get { return isActive; }
+            set { isActive = value; }
         }
         /// <summary>
         /// 分润比率(%)
         /// </summary>
         public decimal AmtRate
         {
-            get { return fk; }
-            set { fk = value; }
+            get { return amtRate; }
+            set { amtRate = value; }
         }
         /// <summary>
         /// 交易笔数/日
         /// </summary>
         public int MaxCount
         {
-            get { return fl; }
-            set { fl = value; }
+            get { return maxCount; }
+            set { maxCount = value; }
         }
         /// <summary>
         /// 计划设置-套数
         /// </summary>
         public decimal PlanTotalAmt
         {
-            get { return fm; }
-            set { fm = value; }
+            get { return planTotalAmt; }
+            set { planTotalAmt = value; }
         }
         /// <summary>
         /// 金额/件
         /// </summary>
         public decimal PlanAmt
         {
-            get { return fn; }
-            set { fn = value; }
+            get { return planAmt; }
+            set { planAmt = value; }
         }
         public int PlanCount
         {
-            get { return fo; }
-            set { fo = value; }
+            get { return planCount; }
+            set { planCount = value; }
         }
         /// <summary>
         /// 状态
         /// </summary>
         public int Estate
         {
-            get { return fp; }
-            set { fp = value; }
+            get { return estate; }
+            set { estate = value; }
         }
 
         /// <summary>
