@@ -25,8 +25,8 @@ namespace MELLANIA.KaBaoWin
         public DateTime EDate { get { return _EDate; } set { _EDate = value; } }
         private int _Estate;
         public int Estate { get { return _Estate; } set { _Estate = value; } }
-        private int _VoucherCount;
-        public int VoucherCount { get { return _VoucherCount; } set { _VoucherCount = value; } }
+        private int _VersionCode;
+        public int VersionCode { get { return _VersionCode; } set { _VersionCode = value; } }
         #endregion
         #region TableMetadata Members
         /// <summary>
@@ -54,9 +54,9 @@ namespace MELLANIA.KaBaoWin
             SDate = (dr["SDate"] == DBNull.Value ? Convert.ToDateTime("1900-1-1") : (DateTime)dr["SDate"]);
             EDate = (dr["EDate"] == DBNull.Value ? Convert.ToDateTime("1900-1-1") : (DateTime)dr["EDate"]);
             Estate = (dr["Estate"] == DBNull.Value ? 0 : (int)dr["Estate"]);
-            // The column is named "vc" in the table, while the property is VoucherCount. The same
+            // The column is named "vc" in the table, while the property is VersionCode. The same
             // name is used in TableDataField and ToXML.
-            VoucherCount = (dr["vc"] == DBNull.Value ? 0 : (int)dr["vc"]);
+            VersionCode = (dr["vc"] == DBNull.Value ? 0 : (int)dr["vc"]);
         }
         /// <summary>
         /// Set members value from DataRow.
@@ -72,7 +72,7 @@ namespace MELLANIA.KaBaoWin
             SDate = (dr["SDate"] == DBNull.Value ? Convert.ToDateTime("1900-1-1") : (DateTime)dr["SDate"]);
             EDate = (dr["EDate"] == DBNull.Value ? Convert.ToDateTime("1900-1-1") : (DateTime)dr["EDate"]);
             Estate = (dr["Estate"] == DBNull.Value ? 0 : (int)dr["Estate"]);
-            VoucherCount = (dr["vc"] == DBNull.Value ? 0 : (int)dr["vc"]);
+            VersionCode = (dr["vc"] == DBNull.Value ? 0 : (int)dr["vc"]);
         }
         /// <summary>
         /// Get primary field.
@@ -94,7 +94,7 @@ namespace MELLANIA.KaBaoWin
             // matched by position.
             return new List<DataField>() {
                 TableDataField.YYYYMM, TableDataField.YYYY, TableDataField.MM, TableDataField.SDate, 
-                TableDataField.EDate, TableDataField.Estate, TableDataField.VoucherCount 
+                TableDataField.EDate, TableDataField.Estate, TableDataField.VersionCode 
             };
         }
         /// <summary>
@@ -111,7 +111,7 @@ namespace MELLANIA.KaBaoWin
                 new DataFieldValue(TableDataField.SDate, SDate), 
                 new DataFieldValue(TableDataField.EDate, EDate), 
                 new DataFieldValue(TableDataField.Estate, Estate), 
-                new DataFieldValue(TableDataField.VoucherCount, VoucherCount) 
+                new DataFieldValue(TableDataField.VersionCode, VersionCode) 
             };
         }
         /// <summary>
@@ -142,7 +142,7 @@ namespace MELLANIA.KaBaoWin
             public static DataField SDate { get { return new DataField(CurrentTableName, "SDate", DbType.DateTime, false); } }
             public static DataField EDate { get { return new DataField(CurrentTableName, "EDate", DbType.DateTime, false); } }
             public static DataField Estate { get { return new DataField(CurrentTableName, "Estate", DbType.Int32, false); } }
-            public static DataField VoucherCount { get { return new DataField(CurrentTableName, "vc", DbType.Int32, false); } }
+            public static DataField VersionCode { get { return new DataField(CurrentTableName, "vc", DbType.Int32, false); } }
         }
         /// <summary>
         /// To string YYYYMM.
@@ -170,7 +170,7 @@ namespace MELLANIA.KaBaoWin
             strXML.AppendLine("<SDate>" + SDate + "</SDate>");
             strXML.AppendLine("<EDate>" + EDate + "</EDate>");
             strXML.AppendLine("<Estate>" + Estate + "</Estate>");
-            strXML.AppendLine("<vc>" + VoucherCount + "</vc>");
+            strXML.AppendLine("<vc>" + VersionCode + "</vc>");
             strXML.AppendLine("</scd001>");
             return strXML.ToString();
         }
