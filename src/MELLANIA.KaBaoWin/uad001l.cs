@@ -15,7 +15,7 @@ namespace MELLANIA.KaBaoWin
 		/// <summary>
         /// 字段名称常量定义
 		/// </summary>
-        public new static class TableDataField
+        public static class TableDataField
         {
             #region 所有字段
             /// <summary>
@@ -318,7 +318,7 @@ namespace MELLANIA.KaBaoWin
         {
             // Values are paired with their fields in the same order as GetFields. A new column
             // must be added to both lists, to both SetValue overloads and to ToXML.
-            List<DataFieldValue> result = new List<DataFieldValue>
+            return new List<DataFieldValue>
             {
                 new DataFieldValue(TableDataField.LogID,this.LogID),
                 new DataFieldValue(TableDataField.UID,this.UID),
@@ -336,7 +336,6 @@ namespace MELLANIA.KaBaoWin
                 new DataFieldValue(TableDataField.Notes,this.Notes),
                 new DataFieldValue(TableDataField.Estate,this.Estate)
             };
-            return result;
         }
 
         public override bool IsCompositePrimaryKey() 
