@@ -121,7 +121,7 @@ namespace MELLANIA.KaBaoWin
         #region Methods
 
         /// <summary>
-        /// 返回当前MFK.Framework.TableMetadata对象的数据表名称
+        /// 返回当前MELLANIA.Framework.TableMetadata对象的数据表名称
         /// </summary>
         /// <returns>MELLANIA.Framework.TableMetadata对象的数据表名称</returns>
         public override string GetTableName()
