@@ -43,7 +43,7 @@ namespace MELLANIA.KaBaoWin
         /// <summary>
         /// 是否已经释放资源
         /// </summary>
-        bool m_IsDisposable = false;
+        bool m_IsDisposed = false;
         #endregion
 
         #region 构造函数
@@ -164,16 +164,16 @@ namespace MELLANIA.KaBaoWin
         /// <summary>
         /// 初始化HttpClient类的一些默认属性
         /// </summary>
-        /// <param name="sEncodeName"></param>
+        /// <param name="encoding"></param>
         /// <param name="bUseCookie"></param>
         /// <param name="keepAlive"></param>
         /// <param name="referer"></param>
-        private void Init(Encoding sEncodeName, bool bUseCookie, bool keepAlive, string referer)
+        private void Init(Encoding encoding, bool bUseCookie, bool keepAlive, string referer)
         {
             // Cookies are kept only when bUseCookie is true. Otherwise m_Cookie stays null, so
             // requests send no cookies and keep none from replies. No constructor sets
             // m_AllowAutoRedirect, so every instance starts with redirects on.
-            m_Encoding = sEncodeName;
+            m_Encoding = encoding;
             m_keepAlive = keepAlive;
             m_Referer = referer;
             //创建相应的Cookie容器
@@ -678,7 +678,7 @@ namespace MELLANIA.KaBaoWin
         {
             // After Dispose(true), further calls return at once. Dispose(false) leaves the flag
             // false, so a later Dispose(true) still clears the fields.
-            if (m_IsDisposable) return;
+            if (m_IsDisposed) return;
             if (IsDispose == true)
             {
                 // Once these are null, no further request can be made: CreateRequest reads
@@ -688,7 +688,7 @@ namespace MELLANIA.KaBaoWin
                 m_Proxy = null;
                 m_useragent = null;
             }
-            m_IsDisposable = IsDispose;
+            m_IsDisposed = IsDispose;
         }
 
         /// <summary>
