@@ -105,11 +105,11 @@ namespace MELLANIA.KaBaoWin
 		/// </summary>
 		public static string ShowPlanCate(int planCate)
 		{
-			if (planCate == 0)
+			if (planCate == (int)PlanTransCate.Consume)
 			{
 				return "消费";
 			}
-			if (planCate != 1)
+			if (planCate != (int)PlanTransCate.PayBack)
 			{
 				return "未知类型";
 			}
@@ -121,11 +121,11 @@ namespace MELLANIA.KaBaoWin
 		/// </summary>
 		public static string ShowFeeCate(int feeCate)
 		{
-			if (feeCate == 1)
+			if (feeCate == (int)TakeFeeCate.KeepAmt)
 			{
 				return "保留金扣取";
 			}
-			if (feeCate != 10)
+			if (feeCate != (int)TakeFeeCate.InpTrans)
 			{
 				return "未知类型";
 			}
