@@ -482,7 +482,7 @@ namespace MELLANIA.KaBaoWin
                 }
                 // Only a pending plan (state 0) may be completed; this stops a plan already done
                 // or deleted from moving the card balance twice.
-                if (info.TransState != 0)
+                if (info.TransState != (int)TransState.Waiting)
                 {
                     return cresult.Set(false, "当前要操作的记录已不是待处理，请重新查询后再操作！");
                 }
@@ -571,7 +571,7 @@ namespace MELLANIA.KaBaoWin
             {
                 return cresult.Set(false, "当前要操作的记录已不存在或已删除！");
             }
-            if (info.TransState != 0)
+            if (info.TransState != (int)TransState.Waiting)
             {
                 return cresult.Set(false, "当前要操作的记录已不是待处理，请重新查询后再操作！");
             }

@@ -390,7 +390,7 @@ namespace MELLANIA.KaBaoWin
             items.Add(CustomerRecord.TableDataField.USID, Operator.Equal, USID);
             // Only rows with Estate 0 are loaded. The same filter is used by the account, POS and
             // plan loaders below.
-            items.Add(CustomerRecord.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(CustomerRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD001List = DALHelper.SelectDynamic<CustomerRecord>(engine, items);
             return KD001List.Count;
         }
@@ -474,7 +474,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(KaCardRecord.TableDataField.USID, Operator.Equal, USID);
-            items.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             _KD002List = DALHelper.SelectDynamic<KaCardRecord>(engine, items);
             return _KD002List.Count;
         }
@@ -563,7 +563,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(PosTerminal.TableDataField.USID, Operator.Equal, USID);
-            items.Add(PosTerminal.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(PosTerminal.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD003List = DALHelper.SelectDynamic<PosTerminal>(engine, items);
             return KD003List.Count;
         }
@@ -670,7 +670,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(TransferPlan.TableDataField.USID, Operator.Equal, USID);
-            items.Add(TransferPlan.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(TransferPlan.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD004List = DALHelper.SelectDynamic<TransferPlan>(engine, items);
             return KD004List.Count;
         }
