@@ -1062,10 +1062,10 @@ namespace MELLANIA.KaBaoWin
         public static List<KVItem> GetFeeBaseList()
         {
             return new List<KVItem>() { 
-                new KVItem("总信用额度",1),
-                new KVItem("总应还金额",10), 
-                new KVItem("总消费金额",20),
-                new KVItem("自定义", 99)};
+                new KVItem("总信用额度",(int)FeeBaseCate.TotalCreditAmt),
+                new KVItem("总应还金额",(int)FeeBaseCate.TotalPayAmt), 
+                new KVItem("总消费金额",(int)FeeBaseCate.TotalPOSAmt),
+                new KVItem("自定义", (int)FeeBaseCate.CustomAmt)};
         }
 
         /// <summary>
@@ -1074,8 +1074,8 @@ namespace MELLANIA.KaBaoWin
         public static List<KVItem> GetFeeCateList()
         {
             return new List<KVItem>() { 
-                new KVItem("保留金扣取",1),
-                new KVItem("转入",10)};
+                new KVItem("保留金扣取",(int)TakeFeeCate.KeepAmt),
+                new KVItem("转入",(int)TakeFeeCate.InpTrans)};
         }
 
 
