@@ -847,18 +847,18 @@ namespace MELLANIA.KaBaoWin
         /// 根据费率卡获取费率卡资料
         /// </summary>
         /// <param name="feeRate"></param>
-        public static PosRate GetKD006ByLevelID(decimal feeRate)
+        public static PosRate GetKD007ByFeeRate(decimal feeRate)
         {
-            List<PosRate> kcList = KD007List;
-            if (kcList != null && kcList.Count > 0)
+            List<PosRate> rateList = KD007List;
+            if (rateList != null && rateList.Count > 0)
             {
-                for (int i = 0; i < kcList.Count; i++)
+                for (int i = 0; i < rateList.Count; i++)
                 {
                     // decimal.Equals ignores scale, so 0.60 matches 0.6. The first rate in list
                     // order wins.
-                    if (kcList[i].POSFeeRate.Equals(feeRate))
+                    if (rateList[i].POSFeeRate.Equals(feeRate))
                     {
-                        return kcList[i];
+                        return rateList[i];
                     }
                 }
             }
