@@ -5,7 +5,6 @@ using System.Xml;
 using MELLANIA.Framework;
 using System.Collections.Specialized;
 using System.Net;
-using MELLANIA.KaBaoWin;
 
 namespace MELLANIA.KaBaoWin
 {
@@ -537,16 +536,16 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public static List<KaCardRecord> GetKD002ByCID(string cid)
         {
-            List<KaCardRecord> cateList = new List<KaCardRecord>();
+            List<KaCardRecord> cardList = new List<KaCardRecord>();
             // This goes through the KD002List property, so it can trigger a database load.
             foreach (KaCardRecord kc in KD002List)
             {
                 if (kc.CID.Equals(cid))
                 {
-                    cateList.Add(kc);
+                    cardList.Add(kc);
                 }
             }
-            return cateList;
+            return cardList;
         }
 
         /// <summary>
@@ -709,7 +708,7 @@ namespace MELLANIA.KaBaoWin
             }
             if (comNameList == null || !comNameList.ContainsKey(comboID))
             {
-                return string.Empty; ;
+                return string.Empty;
             }
             else
             {
@@ -980,7 +979,7 @@ namespace MELLANIA.KaBaoWin
             }
             if (bankNameList == null || !bankNameList.ContainsKey(BankID))
             {
-                return string.Empty; ;
+                return string.Empty;
             }
             else
             {
