@@ -386,9 +386,8 @@ namespace MELLANIA.KaBaoWin {
         }
 
         public static Boolean TestNet() {
-            string str;
             try {
-                str = Current.Http.GetData(Current.BaseURL);
+                Current.Http.GetData(Current.BaseURL);
             } catch (Exception) {
                 return false;
             }
