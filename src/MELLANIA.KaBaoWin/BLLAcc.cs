@@ -692,7 +692,7 @@ namespace MELLANIA.KaBaoWin
             {
                 // POSFeeRate is a percent, so 0.01 turns it into a fraction; e.g. 1000 at rate 0.6
                 // gives 6.00, rounded to two places.
-                fee = Math.Round(amt * rateItem.POSFeeRate * (decimal)0.01, 2);
+                fee = Math.Round(amt * rateItem.POSFeeRate * 0.01m, 2);
             }
 
             // The minimum is applied before the maximum, so if MinAmt exceeds MaxAmt the maximum
@@ -727,8 +727,8 @@ namespace MELLANIA.KaBaoWin
                 // duplicate.
                 query.Add(ComboFeeRecord.TableDataField.ComboID, Operator.Differf, exComboID);//排除某套餐后的重复
             }
-            var exsitCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.COUNT, ComboFeeRecord.TableDataField.ComboID, query), 0);
-            return exsitCount > 0;
+            var existCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.COUNT, ComboFeeRecord.TableDataField.ComboID, query), 0);
+            return existCount > 0;
         } 
         #endregion
 
