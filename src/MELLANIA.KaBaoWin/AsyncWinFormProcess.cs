@@ -128,9 +128,9 @@ namespace MELLANIA.KaBaoWin
         {
             if (PostRequestEnd != null)
             {
-                var ARG = new AsyncWinFormBeginProcessEventArgs();
-                ARG.ListControl = list;
-                PostRequestEnd(this, ARG);
+                var args = new AsyncWinFormBeginProcessEventArgs();
+                args.ListControl = list;
+                PostRequestEnd(this, args);
             }
         }
 
