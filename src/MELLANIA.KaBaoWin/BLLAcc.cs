@@ -482,7 +482,7 @@ namespace MELLANIA.KaBaoWin
                 }
                 // Only a pending plan (state 0) may be completed; this stops a plan already done
                 // or deleted from moving the card balance twice.
-                if (info.TransState != 0)
+                if (info.TransState != (int)TransState.Waiting)
                 {
                     return cresult.Set(false, "当前要操作的记录已不是待处理，请重新查询后再操作！");
                 }
@@ -571,7 +571,7 @@ namespace MELLANIA.KaBaoWin
             {
                 return cresult.Set(false, "当前要操作的记录已不存在或已删除！");
             }
-            if (info.TransState != 0)
+            if (info.TransState != (int)TransState.Waiting)
             {
                 return cresult.Set(false, "当前要操作的记录已不是待处理，请重新查询后再操作！");
             }
@@ -692,7 +692,7 @@ namespace MELLANIA.KaBaoWin
             {
                 // POSFeeRate is a percent, so 0.01 turns it into a fraction; e.g. 1000 at rate 0.6
                 // gives 6.00, rounded to two places.
-                fee = Math.Round(amt * rateItem.POSFeeRate * (decimal)0.01, 2);
+                fee = Math.Round(amt * rateItem.POSFeeRate * 0.01m, 2);
             }
 
             // The minimum is applied before the maximum, so if MinAmt exceeds MaxAmt the maximum
@@ -727,8 +727,8 @@ namespace MELLANIA.KaBaoWin
                 // duplicate.
                 query.Add(ComboFeeRecord.TableDataField.ComboID, Operator.Differf, exComboID);//排除某套餐后的重复
             }
-            var exsitCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.COUNT, ComboFeeRecord.TableDataField.ComboID, query), 0);
-            return exsitCount > 0;
+            var existCount = BLLCommon.GetInt(DALHelper.ExecuteFunction<ComboFeeRecord>(Current.CreateDataBase(), Polymerization.COUNT, ComboFeeRecord.TableDataField.ComboID, query), 0);
+            return existCount > 0;
         } 
         #endregion
 

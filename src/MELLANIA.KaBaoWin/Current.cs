@@ -5,7 +5,6 @@ using System.Xml;
 using MELLANIA.Framework;
 using System.Collections.Specialized;
 using System.Net;
-using MELLANIA.KaBaoWin;
 
 namespace MELLANIA.KaBaoWin
 {
@@ -390,7 +389,7 @@ namespace MELLANIA.KaBaoWin
             items.Add(CustomerRecord.TableDataField.USID, Operator.Equal, USID);
             // Only rows with Estate 0 are loaded. The same filter is used by the account, POS and
             // plan loaders below.
-            items.Add(CustomerRecord.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(CustomerRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD001List = DALHelper.SelectDynamic<CustomerRecord>(engine, items);
             return KD001List.Count;
         }
@@ -474,7 +473,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(KaCardRecord.TableDataField.USID, Operator.Equal, USID);
-            items.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             _KD002List = DALHelper.SelectDynamic<KaCardRecord>(engine, items);
             return _KD002List.Count;
         }
@@ -537,16 +536,16 @@ namespace MELLANIA.KaBaoWin
         /// </summary>
         public static List<KaCardRecord> GetKD002ByCID(string cid)
         {
-            List<KaCardRecord> cateList = new List<KaCardRecord>();
+            List<KaCardRecord> cardList = new List<KaCardRecord>();
             // This goes through the KD002List property, so it can trigger a database load.
             foreach (KaCardRecord kc in KD002List)
             {
                 if (kc.CID.Equals(cid))
                 {
-                    cateList.Add(kc);
+                    cardList.Add(kc);
                 }
             }
-            return cateList;
+            return cardList;
         }
 
         /// <summary>
@@ -563,7 +562,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(PosTerminal.TableDataField.USID, Operator.Equal, USID);
-            items.Add(PosTerminal.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(PosTerminal.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD003List = DALHelper.SelectDynamic<PosTerminal>(engine, items);
             return KD003List.Count;
         }
@@ -670,7 +669,7 @@ namespace MELLANIA.KaBaoWin
         {
             QueryItemCollection items = new QueryItemCollection();
             items.Add(TransferPlan.TableDataField.USID, Operator.Equal, USID);
-            items.Add(TransferPlan.TableDataField.Estate, Operator.Equal, 0);
+            items.Add(TransferPlan.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
             KD004List = DALHelper.SelectDynamic<TransferPlan>(engine, items);
             return KD004List.Count;
         }
@@ -709,7 +708,7 @@ namespace MELLANIA.KaBaoWin
             }
             if (comNameList == null || !comNameList.ContainsKey(comboID))
             {
-                return string.Empty; ;
+                return string.Empty;
             }
             else
             {
@@ -847,18 +846,18 @@ namespace MELLANIA.KaBaoWin
         /// 根据费率卡获取费率卡资料
         /// </summary>
         /// <param name="feeRate"></param>
-        public static PosRate GetKD006ByLevelID(decimal feeRate)
+        public static PosRate GetKD007ByFeeRate(decimal feeRate)
         {
-            List<PosRate> kcList = KD007List;
-            if (kcList != null && kcList.Count > 0)
+            List<PosRate> rateList = KD007List;
+            if (rateList != null && rateList.Count > 0)
             {
-                for (int i = 0; i < kcList.Count; i++)
+                for (int i = 0; i < rateList.Count; i++)
                 {
                     // decimal.Equals ignores scale, so 0.60 matches 0.6. The first rate in list
                     // order wins.
-                    if (kcList[i].POSFeeRate.Equals(feeRate))
+                    if (rateList[i].POSFeeRate.Equals(feeRate))
                     {
-                        return kcList[i];
+                        return rateList[i];
                     }
                 }
             }
@@ -980,7 +979,7 @@ namespace MELLANIA.KaBaoWin
             }
             if (bankNameList == null || !bankNameList.ContainsKey(BankID))
             {
-                return string.Empty; ;
+                return string.Empty;
             }
             else
             {
@@ -1062,10 +1061,10 @@ namespace MELLANIA.KaBaoWin
         public static List<KVItem> GetFeeBaseList()
         {
             return new List<KVItem>() { 
-                new KVItem("总信用额度",1),
-                new KVItem("总应还金额",10), 
-                new KVItem("总消费金额",20),
-                new KVItem("自定义", 99)};
+                new KVItem("总信用额度",(int)FeeBaseCate.TotalCreditAmt),
+                new KVItem("总应还金额",(int)FeeBaseCate.TotalPayAmt), 
+                new KVItem("总消费金额",(int)FeeBaseCate.TotalPOSAmt),
+                new KVItem("自定义", (int)FeeBaseCate.CustomAmt)};
         }
 
         /// <summary>
@@ -1074,8 +1073,8 @@ namespace MELLANIA.KaBaoWin
         public static List<KVItem> GetFeeCateList()
         {
             return new List<KVItem>() { 
-                new KVItem("保留金扣取",1),
-                new KVItem("转入",10)};
+                new KVItem("保留金扣取",(int)TakeFeeCate.KeepAmt),
+                new KVItem("转入",(int)TakeFeeCate.InpTrans)};
         }
 
 
