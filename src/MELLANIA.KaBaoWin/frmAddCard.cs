@@ -75,7 +75,7 @@ namespace MELLANIA.KaBaoWin
             this.txtKaAsName.Focus();
         }
 
-        private void frmAddCustomer_Load(object sender, EventArgs e)
+        private void frmAddCard_Load(object sender, EventArgs e)
         {
             if (this.Data != null)
             {
@@ -589,7 +589,7 @@ namespace MELLANIA.KaBaoWin
             base.Name = "frmAddCard";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "添加银行卡";
-            base.Load += new EventHandler(this.frmAddCustomer_Load);
+            base.Load += new EventHandler(this.frmAddCard_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.nudFeeAccDay.EndInit();
