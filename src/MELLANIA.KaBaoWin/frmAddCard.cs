@@ -684,7 +684,7 @@ namespace MELLANIA.KaBaoWin
 
         private void sfbFeeBaseCate_SelectedValueChanged(object sender, EventArgs e)
         {
-            this.nudFeeBaseAmt.Visible = this.sfbFeeBaseCate.Value == 0x63;
+            this.nudFeeBaseAmt.Visible = this.sfbFeeBaseCate.Value == (int)FeeBaseCate.CustomAmt;
             this.lblFeeBaseAmt.Visible = this.nudFeeBaseAmt.Visible;
         }
 
