@@ -63,7 +63,7 @@ namespace MELLANIA.KaBaoWin
         private ucSelectCombo ucSelectCombo1;
         private ucSelectDay ucSelectLastPay;
         private string customerId;
-        private MELLANIA.KaBaoWin.KaCardRecord cardData;
+        private KaCardRecord cardData;
         private IContainer components = null;
 
         public frmAddCard()
@@ -79,7 +79,7 @@ namespace MELLANIA.KaBaoWin
         {
             if (this.Data != null)
             {
-                MELLANIA.KaBaoWin.KaCardRecord data = this.Data;
+                KaCardRecord data = this.Data;
                 this.txtCardNO.Text = data.CardNO;
                 this.txtKaAsName.Text = data.KaAsName;
                 this.txtNotes.Text = data.Notes;
@@ -608,11 +608,11 @@ namespace MELLANIA.KaBaoWin
             {
                 using (DatabaseEngine engine = Current.CreateDataBase())
                 {
-                    MELLANIA.KaBaoWin.KaCardRecord card = null;
+                    KaCardRecord card = null;
                     bool result = false;
                     if (this.Data == null)
                     {
-                        card = new MELLANIA.KaBaoWin.KaCardRecord();
+                        card = new KaCardRecord();
                         card.CreateDate = DateTime.Now;
                         card.Estate = 0;
                         card.UID = Current.UID;
@@ -625,7 +625,7 @@ namespace MELLANIA.KaBaoWin
                     }
                     else
                     {
-                        card = DALHelper.Select<MELLANIA.KaBaoWin.KaCardRecord>(engine, this.Data.KID);
+                        card = DALHelper.Select<KaCardRecord>(engine, this.Data.KID);
                     }
                     if (card == null)
                     {
@@ -660,11 +660,11 @@ namespace MELLANIA.KaBaoWin
                     card.TransPwd = this.txtTransPwd.Text;
                     if (result)
                     {
-                        result = DALHelper.Insert<MELLANIA.KaBaoWin.KaCardRecord>(engine, card);
+                        result = DALHelper.Insert<KaCardRecord>(engine, card);
                     }
                     else
                     {
-                        result = DALHelper.Update<MELLANIA.KaBaoWin.KaCardRecord>(engine, card);
+                        result = DALHelper.Update<KaCardRecord>(engine, card);
                     }
                     if (result)
                     {
@@ -717,7 +717,7 @@ namespace MELLANIA.KaBaoWin
             }
         }
 
-        public MELLANIA.KaBaoWin.KaCardRecord Data
+        public KaCardRecord Data
         {
             get => 
                 this.cardData;
