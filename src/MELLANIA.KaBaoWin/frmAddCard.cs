@@ -639,7 +639,7 @@ namespace MELLANIA.KaBaoWin
                     card.AccDay = this.ucSDAccDay.Value;
                     card.PayDay = this.ucSelectLastPay.Value;
                     card.FeeAccDay = BLLCommon.GetFeeAccDay(card.AccDay, card.PayDay);
-                    card.Notes = this.txtNotes.Text.TrimEnd(new char[0]);
+                    card.Notes = this.txtNotes.Text.TrimEnd();
                     card.BankID = this.ucSelectBank1.Value;
                     card.UpdateDate = DateTime.Now;
                     card.BindMobile = this.txtBindMobile.Text;
