@@ -63,7 +63,7 @@ namespace MELLANIA.KaBaoWin
         private ucSelectCombo ucSelectCombo1;
         private ucSelectDay ucSelectLastPay;
         private string customerId;
-        private MELLANIA.KaBaoWin.KaCardRecord cardData;
+        private KaCardRecord cardData;
         private IContainer components = null;
 
         public frmAddCard()
@@ -75,11 +75,11 @@ namespace MELLANIA.KaBaoWin
             this.txtKaAsName.Focus();
         }
 
-        private void frmAddCustomer_Load(object sender, EventArgs e)
+        private void frmAddCard_Load(object sender, EventArgs e)
         {
             if (this.Data != null)
             {
-                MELLANIA.KaBaoWin.KaCardRecord data = this.Data;
+                KaCardRecord data = this.Data;
                 this.txtCardNO.Text = data.CardNO;
                 this.txtKaAsName.Text = data.KaAsName;
                 this.txtNotes.Text = data.Notes;
@@ -251,28 +251,18 @@ namespace MELLANIA.KaBaoWin
             this.ucSelectCombo1.Size = new Size(0x76, 0x16);
             this.ucSelectCombo1.TabIndex = 0x12;
             this.ucSelectCombo1.Value = "";
-            NumericUpDown nudFeeAccDay = this.nudFeeAccDay;
-            int[] bits = new int[] { 60, 0, 0, 0 };
-            nudFeeAccDay.Maximum = new decimal(bits);
+            this.nudFeeAccDay.Maximum = new decimal(new int[] { 60, 0, 0, 0 });
             this.nudFeeAccDay.Location = new Point(0x2d3, 0x105);
-            NumericUpDown nudFeeAccDay2 = this.nudFeeAccDay;
-            bits = new int[] { 1, 0, 0, 0 };
-            nudFeeAccDay2.Minimum = new decimal(bits);
+            this.nudFeeAccDay.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.nudFeeAccDay.Name = "nudFeeAccDay";
             this.nudFeeAccDay.Size = new Size(0x70, 0x15);
             this.nudFeeAccDay.TabIndex = 0x11;
-            NumericUpDown nudFeeAccDay3 = this.nudFeeAccDay;
-            bits = new int[] { 20, 0, 0, 0 };
-            nudFeeAccDay3.Value = new decimal(bits);
+            this.nudFeeAccDay.Value = new decimal(new int[] { 20, 0, 0, 0 });
             this.nudFeeAccDay.Visible = false;
             this.nudFeeBaseAmt.DecimalPlaces = 2;
-            NumericUpDown nudFeeBaseAmt = this.nudFeeBaseAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudFeeBaseAmt.Increment = new decimal(bits);
+            this.nudFeeBaseAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudFeeBaseAmt.Location = new Point(0x138, 0xfe);
-            NumericUpDown nudFeeBaseAmt2 = this.nudFeeBaseAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudFeeBaseAmt2.Maximum = new decimal(bits);
+            this.nudFeeBaseAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudFeeBaseAmt.Name = "nudFeeBaseAmt";
             this.nudFeeBaseAmt.Size = new Size(0x72, 0x15);
             this.nudFeeBaseAmt.TabIndex = 20;
@@ -303,13 +293,9 @@ namespace MELLANIA.KaBaoWin
             this.cbIsUDun.Text = "有U盾";
             this.cbIsUDun.UseVisualStyleBackColor = true;
             this.nudCurrentPeriodPayAmt.DecimalPlaces = 2;
-            NumericUpDown nudCurrentPeriodPayAmt = this.nudCurrentPeriodPayAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudCurrentPeriodPayAmt.Increment = new decimal(bits);
+            this.nudCurrentPeriodPayAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudCurrentPeriodPayAmt.Location = new Point(0x2d3, 0xaf);
-            NumericUpDown nudCurrentPeriodPayAmt2 = this.nudCurrentPeriodPayAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudCurrentPeriodPayAmt2.Maximum = new decimal(bits);
+            this.nudCurrentPeriodPayAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudCurrentPeriodPayAmt.Name = "nudCurrentPeriodPayAmt";
             this.nudCurrentPeriodPayAmt.Size = new Size(0x72, 0x15);
             this.nudCurrentPeriodPayAmt.TabIndex = 13;
@@ -320,24 +306,16 @@ namespace MELLANIA.KaBaoWin
             this.label23.TabIndex = 50;
             this.label23.Text = "本期应还金额：";
             this.nudCurrnetAmt.DecimalPlaces = 2;
-            NumericUpDown nudCurrnetAmt = this.nudCurrnetAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudCurrnetAmt.Increment = new decimal(bits);
+            this.nudCurrnetAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudCurrnetAmt.Location = new Point(0x206, 0xaf);
-            NumericUpDown nudCurrnetAmt2 = this.nudCurrnetAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudCurrnetAmt2.Maximum = new decimal(bits);
+            this.nudCurrnetAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudCurrnetAmt.Name = "nudCurrnetAmt";
             this.nudCurrnetAmt.Size = new Size(0x72, 0x15);
             this.nudCurrnetAmt.TabIndex = 12;
             this.nudKeepAmt.DecimalPlaces = 2;
-            NumericUpDown nudKeepAmt = this.nudKeepAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudKeepAmt.Increment = new decimal(bits);
+            this.nudKeepAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudKeepAmt.Location = new Point(0x2d4, 0xe4);
-            NumericUpDown nudKeepAmt2 = this.nudKeepAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudKeepAmt2.Maximum = new decimal(bits);
+            this.nudKeepAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudKeepAmt.Name = "nudKeepAmt";
             this.nudKeepAmt.Size = new Size(0x70, 0x15);
             this.nudKeepAmt.TabIndex = 0x16;
@@ -392,13 +370,9 @@ namespace MELLANIA.KaBaoWin
             this.label16.TabIndex = 0x27;
             this.label16.Text = "临时额度期限：";
             this.nudTempAmt.DecimalPlaces = 2;
-            NumericUpDown nudTempAmt = this.nudTempAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudTempAmt.Increment = new decimal(bits);
+            this.nudTempAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudTempAmt.Location = new Point(0x6a, 0xca);
-            NumericUpDown nudTempAmt2 = this.nudTempAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudTempAmt2.Maximum = new decimal(bits);
+            this.nudTempAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudTempAmt.Name = "nudTempAmt";
             this.nudTempAmt.Size = new Size(0x75, 0x15);
             this.nudTempAmt.TabIndex = 14;
@@ -476,24 +450,16 @@ namespace MELLANIA.KaBaoWin
             this.ucSDAccDay.TabIndex = 0x10;
             this.ucSDAccDay.Value = 1;
             this.nudInitAmt.DecimalPlaces = 2;
-            NumericUpDown nudInitAmt = this.nudInitAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudInitAmt.Increment = new decimal(bits);
+            this.nudInitAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudInitAmt.Location = new Point(0x138, 0xaf);
-            NumericUpDown nudInitAmt2 = this.nudInitAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudInitAmt2.Maximum = new decimal(bits);
+            this.nudInitAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudInitAmt.Name = "nudInitAmt";
             this.nudInitAmt.Size = new Size(0x72, 0x15);
             this.nudInitAmt.TabIndex = 11;
             this.nudAmt.DecimalPlaces = 2;
-            NumericUpDown nudAmt = this.nudAmt;
-            bits = new int[] { 100, 0, 0, 0 };
-            nudAmt.Increment = new decimal(bits);
+            this.nudAmt.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.nudAmt.Location = new Point(0x6a, 0xaf);
-            NumericUpDown nudAmt2 = this.nudAmt;
-            bits = new int[] { 0xf4240, 0, 0, 0 };
-            nudAmt2.Maximum = new decimal(bits);
+            this.nudAmt.Maximum = new decimal(new int[] { 1000000, 0, 0, 0 });
             this.nudAmt.Name = "nudAmt";
             this.nudAmt.Size = new Size(0x75, 0x15);
             this.nudAmt.TabIndex = 10;
@@ -589,7 +555,7 @@ namespace MELLANIA.KaBaoWin
             base.Name = "frmAddCard";
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "添加银行卡";
-            base.Load += new EventHandler(this.frmAddCustomer_Load);
+            base.Load += new EventHandler(this.frmAddCard_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.nudFeeAccDay.EndInit();
@@ -642,11 +608,11 @@ namespace MELLANIA.KaBaoWin
             {
                 using (DatabaseEngine engine = Current.CreateDataBase())
                 {
-                    MELLANIA.KaBaoWin.KaCardRecord card = null;
+                    KaCardRecord card = null;
                     bool result = false;
                     if (this.Data == null)
                     {
-                        card = new MELLANIA.KaBaoWin.KaCardRecord();
+                        card = new KaCardRecord();
                         card.CreateDate = DateTime.Now;
                         card.Estate = 0;
                         card.UID = Current.UID;
@@ -659,7 +625,7 @@ namespace MELLANIA.KaBaoWin
                     }
                     else
                     {
-                        card = DALHelper.Select<MELLANIA.KaBaoWin.KaCardRecord>(engine, this.Data.KID);
+                        card = DALHelper.Select<KaCardRecord>(engine, this.Data.KID);
                     }
                     if (card == null)
                     {
@@ -673,7 +639,7 @@ namespace MELLANIA.KaBaoWin
                     card.AccDay = this.ucSDAccDay.Value;
                     card.PayDay = this.ucSelectLastPay.Value;
                     card.FeeAccDay = BLLCommon.GetFeeAccDay(card.AccDay, card.PayDay);
-                    card.Notes = this.txtNotes.Text.TrimEnd(new char[0]);
+                    card.Notes = this.txtNotes.Text.TrimEnd();
                     card.BankID = this.ucSelectBank1.Value;
                     card.UpdateDate = DateTime.Now;
                     card.BindMobile = this.txtBindMobile.Text;
@@ -694,11 +660,11 @@ namespace MELLANIA.KaBaoWin
                     card.TransPwd = this.txtTransPwd.Text;
                     if (result)
                     {
-                        result = DALHelper.Insert<MELLANIA.KaBaoWin.KaCardRecord>(engine, card);
+                        result = DALHelper.Insert<KaCardRecord>(engine, card);
                     }
                     else
                     {
-                        result = DALHelper.Update<MELLANIA.KaBaoWin.KaCardRecord>(engine, card);
+                        result = DALHelper.Update<KaCardRecord>(engine, card);
                     }
                     if (result)
                     {
@@ -718,7 +684,7 @@ namespace MELLANIA.KaBaoWin
 
         private void sfbFeeBaseCate_SelectedValueChanged(object sender, EventArgs e)
         {
-            this.nudFeeBaseAmt.Visible = this.sfbFeeBaseCate.Value == 0x63;
+            this.nudFeeBaseAmt.Visible = this.sfbFeeBaseCate.Value == (int)FeeBaseCate.CustomAmt;
             this.lblFeeBaseAmt.Visible = this.nudFeeBaseAmt.Visible;
         }
 
@@ -751,7 +717,7 @@ namespace MELLANIA.KaBaoWin
             }
         }
 
-        public MELLANIA.KaBaoWin.KaCardRecord Data
+        public KaCardRecord Data
         {
             get => 
                 this.cardData;
