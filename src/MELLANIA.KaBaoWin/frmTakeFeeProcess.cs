@@ -88,7 +88,7 @@ namespace MELLANIA.KaBaoWin
                 // The bill is read again rather than trusting the state checked at load, since it
                 // may have been settled since the dialog opened.
                 MonthlyFeeSummary jl = GetKD005();
-                if (jl == null || jl.Estate != 0 || jl.IsClearing != 1)
+                if (jl == null || jl.Estate != (int)Estate.Natural || jl.IsClearing != (int)ClearingState.UnPay)
                 {
                     Alert.ShowError("当前要操作的账单状态有误，请重试。");
                     Close();
@@ -103,12 +103,12 @@ namespace MELLANIA.KaBaoWin
                 QueryItemCollection qcs = new QueryItemCollection();
                 // FeeCate 1 takes the fee from the card's reserve; other values only mark the
                 // bill.
-                if (sfcFeeCate.Value == 1)//扣除保留金
+                if (sfcFeeCate.Value == (int)TakeFeeCate.KeepAmt)//扣除保留金
                 {
                     DALBase<KaCardRecord> cardDal = new DALBase<KaCardRecord>(t);
                     KaCardRecord bank = cardDal.SelectByPrimaryKey(jl.KID);
                     // Each early return rolls back first; finally then disposes the transaction.
-                    if (bank == null || bank.Estate != 0)
+                    if (bank == null || bank.Estate != (int)Estate.Natural)
                     {
                         t.Rollback();
                         Alert.ShowError("读取当前银行卡信息失败！请重试");
@@ -128,7 +128,7 @@ namespace MELLANIA.KaBaoWin
                     // change altered the reserve in between, so the deduction cannot be applied
                     // twice or on a stale balance.
                     qcs.Add(KaCardRecord.TableDataField.KeepAmt, Operator.Equal, bank.KeepAmt);
-                    qcs.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, 0);
+                    qcs.Add(KaCardRecord.TableDataField.Estate, Operator.Equal, (int)Estate.Natural);
                     if (cardDal.UpdateDynamic(ucs, qcs) <= 0)
                     {
                         t.Rollback();
@@ -146,12 +146,12 @@ namespace MELLANIA.KaBaoWin
                 ucs.Add(MonthlyFeeSummary.TableDataField.FeeCate, sfcFeeCate.Value);
                 // Moves the bill from state 1 to 2; the filter below on IsClearing = 1 makes a
                 // second run fail instead of paying the bill twice.
-                ucs.Add(MonthlyFeeSummary.TableDataField.IsClearing, 2);
+                ucs.Add(MonthlyFeeSummary.TableDataField.IsClearing, (int)ClearingState.Pay);
                 qcs = new QueryItemCollection();
                 qcs.Add(MonthlyFeeSummary.TableDataField.KID, Operator.Equal, jl.KID);
                 qcs.Add(MonthlyFeeSummary.TableDataField.CID, Operator.Equal, jl.CID);
                 qcs.Add(MonthlyFeeSummary.TableDataField.YYYYMM, Operator.Equal, jl.YYYYMM);
-                qcs.Add(MonthlyFeeSummary.TableDataField.IsClearing, Operator.Equal, 1);
+                qcs.Add(MonthlyFeeSummary.TableDataField.IsClearing, Operator.Equal, (int)ClearingState.UnPay);
                 if (!DALHelper.UpdateDynamic<MonthlyFeeSummary>(t, ucs, qcs))
                 {
                     t.Rollback();
@@ -198,7 +198,7 @@ namespace MELLANIA.KaBaoWin
                 return;
             }
             MonthlyFeeSummary jl = GetKD005();
-            if (jl == null || jl.Estate != 0 || jl.IsClearing != 1)
+            if (jl == null || jl.Estate != (int)Estate.Natural || jl.IsClearing != (int)ClearingState.UnPay)
             {
                 Alert.ShowError("当前要操作的账单状态有误，请重试。");
                 Close();
