@@ -632,7 +632,7 @@ namespace MELLANIA.KaBaoWin
                             MELLANIA.Framework.UpdateItemCollection upColl = new MELLANIA.Framework.UpdateItemCollection();
                             // Deletion is soft. The row stays and its Estate is set to -1, so the
                             // customer is only marked deleted.
-                            upColl.Add(CustomerRecord.TableDataField.Estate, -1);
+                            upColl.Add(CustomerRecord.TableDataField.Estate, (int)MELLANIA.Framework.Estate.Delete);
                             // The list is refreshed only when at least one row was updated. If
                             // nothing was updated, the screen is left as it was.
                             int result = dalBase.UpdateByPrimaryKey(upColl, data.CID);
@@ -717,7 +717,7 @@ namespace MELLANIA.KaBaoWin
                             MELLANIA.Framework.UpdateItemCollection upColl = new MELLANIA.Framework.UpdateItemCollection();
                             // Cards are soft-deleted the same way as customers, by setting Estate
                             // to -1 on the row keyed by KID.
-                            upColl.Add(KaCardRecord.TableDataField.Estate, -1);
+                            upColl.Add(KaCardRecord.TableDataField.Estate, (int)MELLANIA.Framework.Estate.Delete);
                             int result = dalBase.UpdateByPrimaryKey(upColl, data.KID);
                             if (result > 0)
                             {
