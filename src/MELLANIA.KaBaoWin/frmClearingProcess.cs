@@ -141,7 +141,7 @@ namespace MELLANIA.KaBaoWin
                         accPlan.MM = eMonth;
                         accPlan.YYYY = year;
                         accPlan.YYYYMM = yearMonth;
-                        accPlan.IsClearing = 0;
+                        accPlan.IsClearing = (int)ClearingState.Waiting;
                         accPlan.BuildDate = DateTime.Now;
                         accPlan.ComboID = bankCard.ServiceCombo;
                         accPlan.ComboName = string.Empty;
