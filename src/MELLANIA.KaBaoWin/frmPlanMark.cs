@@ -378,7 +378,7 @@ namespace MELLANIA.KaBaoWin
                 {
                     // For category 0 the confirmation shows the spending amount, and for other
                     // categories it shows the repayment amount.
-                    string msg = "您确定要删除【" + BLLCommon.DateTimeToString(temp.PlanTime) +"】时的 【" + ShowText.ShowPlanCate(temp.Cate) + " " + BLLCommon.MoneyToString(temp.Cate == 0 ? temp.PlanOutAmt : temp.PlanInpAmt) + " 元】" + "这笔交易记录吗？";
+                    string msg = "您确定要删除【" + BLLCommon.DateTimeToString(temp.PlanTime) +"】时的 【" + ShowText.ShowPlanCate(temp.Cate) + " " + BLLCommon.MoneyToString(temp.Cate == (int)TransCate.POS ? temp.PlanOutAmt : temp.PlanInpAmt) + " 元】" + "这笔交易记录吗？";
                     if (Alert.MsgBox("删除确认", msg, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
                         return;
