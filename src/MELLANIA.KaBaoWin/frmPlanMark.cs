@@ -63,22 +63,22 @@ namespace MELLANIA.KaBaoWin
             // against the current terminal set; AddItemToListView reads _posList, so this must run
             // before the loop.
             _posList = Current.GetKD003ByPOIDList();
-            decimal selpamt = 0;
-            decimal refpamt = 0;
+            decimal inpAmt = 0;
+            decimal outAmt = 0;
             decimal fee = 0;
             for (int i = 0; i < list.Count; i++)
             {
                 AddItemToListView(i + 1, list[i]);
 
-                selpamt += list[i].PlanInpAmt;
-                refpamt += list[i].PlanOutAmt;
+                inpAmt += list[i].PlanInpAmt;
+                outAmt += list[i].PlanOutAmt;
                 fee += list[i].PosFee;
             }
 
             ListViewItem lvi = new ListViewItem(string.Empty);
             lvi.SubItems.Add("合计：");
-            lvi.SubItems.Add(BLLCommon.MoneyToString(selpamt,false));
-            lvi.SubItems.Add(BLLCommon.MoneyToString(refpamt, false));
+            lvi.SubItems.Add(BLLCommon.MoneyToString(inpAmt,false));
+            lvi.SubItems.Add(BLLCommon.MoneyToString(outAmt, false));
             lvi.SubItems.Add(BLLCommon.MoneyToString(fee, false));
             lvi.SubItems.Add(string.Empty);
             lvi.SubItems.Add(string.Empty);
@@ -93,9 +93,9 @@ namespace MELLANIA.KaBaoWin
             // The shortfall row appears only when a plan amount was set and the repayments fall
             // short of it. For example, a plan of 10000 with 8500 scheduled shows 1500 in both
             // amount columns.
-            if(_currnetPlanAmount > 0 && selpamt < _currnetPlanAmount)
+            if(_currnetPlanAmount > 0 && inpAmt < _currnetPlanAmount)
             {
-                decimal marign = _currnetPlanAmount - selpamt;
+                decimal marign = _currnetPlanAmount - inpAmt;
                 ListViewItem lvi1 = new ListViewItem(string.Empty);
                 lvi1.SubItems.Add("未规划金额：");
                 lvi1.SubItems.Add(BLLCommon.MoneyToString(marign,false));
