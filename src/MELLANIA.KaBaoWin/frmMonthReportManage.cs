@@ -224,16 +224,16 @@ namespace MELLANIA.KaBaoWin
         {
             errorProvider1.Clear();
             //检查输入有效性
-            bool pass = false;
+            bool hasError = false;
             // The month is the only required condition. Without it nothing is queried and the list
             // keeps its previous contents.
             if (!ucSelectMonth1.Value.HasValue)
             {
                 errorProvider1.SetError(ucSelectMonth1, "请选择“所属月份”");
-                pass = true;
+                hasError = true;
             }
 
-            if (pass)
+            if (hasError)
             {
                 return;
             }

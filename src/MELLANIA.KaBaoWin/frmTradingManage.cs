@@ -234,29 +234,29 @@ namespace MELLANIA.KaBaoWin
         private void tsmSearch_Click(object sender, EventArgs e)
         {
             errorProvider1.Clear();
-            bool flag = false;
+            bool hasError = false;
             // In today mode the customer, card and month filters are optional.
             if (!_isShowNowDay)
             {
                 if (string.IsNullOrEmpty(ucSelectCustomer1.Value))
                 {
                     errorProvider1.SetError(ucSelectCustomer1, "请选择“客户名称”！");
-                    flag = true;
+                    hasError = true;
                 }
                 if (string.IsNullOrEmpty(ucSelectCard1.Value))
                 {
                     errorProvider1.SetError(ucSelectCard1, "请选择“银行卡”！");
-                    flag = true;
+                    hasError = true;
                 }
                 if (!ucSelectMonth1.Value.HasValue)
                 {
                     errorProvider1.SetError(ucSelectMonth1, "请选择“所属月份”");
-                    flag = true;
+                    hasError = true;
                 }
             }
             // All three missing fields are flagged together before returning, so the user sees
             // every error at once.
-            if (flag) return;
+            if (hasError) return;
 
             DateTime sdate = ucSelectMonth1.Value.Value;
             // The end is exactly one month after sdate. For example, the 1st of one month gives
