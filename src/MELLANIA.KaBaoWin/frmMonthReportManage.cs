@@ -299,10 +299,8 @@ namespace MELLANIA.KaBaoWin
             if (isClearing < (int)ClearingState.UnPay)
             {
                 frmClearingProcess frmCP = new frmClearingProcess();
-                int seq = BLLCommon.GetInt(ucLVMain.SelectedItems[0].SubItems[0].Text);
                 int yyyymm = BLLCommon.GetInt(selectTran[StatementMonth.TableDataField.YYYYMM.FieldName]);
                 string cName = BLLCommon.GetString(selectTran[CustomerRecord.TableDataField.CName.FieldName]);
-                string aName = BLLCommon.GetString(selectTran[KaCardRecord.TableDataField.KaAsName.FieldName]);
                 frmCP.CID = cid;
                 frmCP.KID = kid;
                 frmCP.YYYYMM = yyyymm;
