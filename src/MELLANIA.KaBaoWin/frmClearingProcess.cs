@@ -466,7 +466,7 @@ namespace MELLANIA.KaBaoWin
                 #endregion
 
                 //计算收费金额 : 收费基数*费率(%)
-                accPlan.ChargeFee = BLLCommon.GetAmount(accPlan.FeeBaseAmt * accPlan.FeeRate * (decimal)0.01);
+                accPlan.ChargeFee = BLLCommon.GetAmount(accPlan.FeeBaseAmt * accPlan.FeeRate * 0.01m);
                 // Profit is the charged fee minus the period's total POS fees, so it can be
                 // negative. For example, a fee of 60.00 with POS fees of 45.00 gives a profit of
                 // 15.00.
