@@ -224,16 +224,16 @@ namespace MELLANIA.KaBaoWin
         {
             errorProvider1.Clear();
             //检查输入有效性
-            bool pass = false;
+            bool hasError = false;
             // The month is the only required condition. Without it nothing is queried and the list
             // keeps its previous contents.
             if (!ucSelectMonth1.Value.HasValue)
             {
                 errorProvider1.SetError(ucSelectMonth1, "请选择“所属月份”");
-                pass = true;
+                hasError = true;
             }
 
-            if (pass)
+            if (hasError)
             {
                 return;
             }
@@ -299,10 +299,8 @@ namespace MELLANIA.KaBaoWin
             if (isClearing < (int)ClearingState.UnPay)
             {
                 frmClearingProcess frmCP = new frmClearingProcess();
-                int seq = BLLCommon.GetInt(ucLVMain.SelectedItems[0].SubItems[0].Text);
                 int yyyymm = BLLCommon.GetInt(selectTran[StatementMonth.TableDataField.YYYYMM.FieldName]);
                 string cName = BLLCommon.GetString(selectTran[CustomerRecord.TableDataField.CName.FieldName]);
-                string aName = BLLCommon.GetString(selectTran[KaCardRecord.TableDataField.KaAsName.FieldName]);
                 frmCP.CID = cid;
                 frmCP.KID = kid;
                 frmCP.YYYYMM = yyyymm;
