@@ -54,13 +54,13 @@ namespace MELLANIA.KaBaoWin
             if (dt == null || dt.Rows.Count <= 0)
                 return false;
 
-            decimal _all_payAmt = new decimal(0);//总还款金额
-            decimal _all_posAmt = new decimal(0);//消费总额
-            decimal _all_totalPOSFee = new decimal(0);//总刷卡费用
-            decimal _all_chargeFee = new decimal(0);//预收费用
-            decimal _all_totalProfit = new decimal(0);//应赚利润
-            decimal _all_takeCharge = new decimal(0);//结清预收费用
-            decimal _all_takeTotalProfit = new decimal(0);//结清赚到利润
+            decimal _all_payAmt = 0;//总还款金额
+            decimal _all_posAmt = 0;//消费总额
+            decimal _all_totalPOSFee = 0;//总刷卡费用
+            decimal _all_chargeFee = 0;//预收费用
+            decimal _all_totalProfit = 0;//应赚利润
+            decimal _all_takeCharge = 0;//结清预收费用
+            decimal _all_takeTotalProfit = 0;//结清赚到利润
 
             // Every returned row is summed, settled or not, using the value GetDecimal reads from
             // each field.
