@@ -127,9 +127,9 @@ namespace MELLANIA.KaBaoWin
             li.SubItems.Add(BLLCommon.GetString(yyyymm));
 
             //已结算
-            int _is = BLLCommon.GetInt(data[MonthlyFeeSummary.TableDataField.IsClearing.FieldName], 0);//是否已经结账
+            int isClearing = BLLCommon.GetInt(data[MonthlyFeeSummary.TableDataField.IsClearing.FieldName], 0);//是否已经结账
             // A missing IsClearing value defaults to 0, which counts as not yet settled.
-            if (_is > 0)
+            if (isClearing > 0)
             {
                 li.SubItems.Add(BLLCommon.DateToString(BLLCommon.GetDateTime(data[MonthlyFeeSummary.TableDataField.AccSDate.FieldName])) + "~"
                     + BLLCommon.DateToString(BLLCommon.GetDateTime(data[MonthlyFeeSummary.TableDataField.AccEDate.FieldName])));
