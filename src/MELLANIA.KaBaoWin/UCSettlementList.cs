@@ -296,7 +296,7 @@ namespace MELLANIA.KaBaoWin
         private void ucLVMain_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (char 13) reuses the double-click handler on the selected row.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 this.ucLVMain_ItemDoubleClick(sender, e);
             }
