@@ -234,12 +234,8 @@ namespace MELLANIA.KaBaoWin
                     {
                         frmClearingProcess frm = new frmClearingProcess();
 
-                        // The sequence number is read back from the first cell, which holds the
-                        // 1-based row number.
-                        int seq = BLLCommon.GetInt(this.ucLVMain.SelectedItems[0].SubItems[0].Text);
                         int yyyymm = BLLCommon.GetInt(data[StatementMonth.TableDataField.YYYYMM.FieldName]);
                         string cname = BLLCommon.GetString(data[CustomerRecord.TableDataField.CName.FieldName]);
-                        string kaas = BLLCommon.GetString(data[KaCardRecord.TableDataField.KaAsName.FieldName]);
                         frm.CID = cid;
                         frm.KID = kid;
                         frm.YYYYMM = yyyymm;
