@@ -37,12 +37,12 @@ namespace MELLANIA.KaBaoWin
         public override bool ShowData()
         {
             ucListView1.Items.Clear();
-            List<PosRate> cates = Current.KD007List;
-            if (cates != null)
+            List<PosRate> rates = Current.KD007List;
+            if (rates != null)
             {
-                for (int i = 0; i < cates.Count; i++)
+                for (int i = 0; i < rates.Count; i++)
                 {
-                    AddItemToListView(i + 1, cates[i]);
+                    AddItemToListView(i + 1, rates[i]);
                 }
             }
 
@@ -109,8 +109,8 @@ namespace MELLANIA.KaBaoWin
             {
                 // The cast gives null when the Tag is not a PosRate, and the message below then
                 // asks for a row.
-                PosRate cate = ucListView1.SelectedItems[0].Tag as PosRate ;
-                if (cate == null)
+                PosRate rate = ucListView1.SelectedItems[0].Tag as PosRate ;
+                if (rate == null)
                 {
                     Alert.MsgBox("请先选择一行记录再进行修改操作。", MessageBoxIcon.Asterisk); return;
                 }
@@ -120,7 +120,7 @@ namespace MELLANIA.KaBaoWin
                     frmAddRate frm = new frmAddRate();
                     // A non-null Data edits this record. The list reloads only when the dialog
                     // returns OK.
-                    frm.Data = cate;
+                    frm.Data = rate;
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
                         ShowData();
