@@ -217,11 +217,11 @@ namespace MELLANIA.KaBaoWin
         private void ucAddButton1_ButtonClick(object sender, EventArgs e)
         {
             //查询
-            DateTime time1 = DateTime.Now.Date.AddDays(-40);//默认查询最近40天
+            DateTime beginDate = DateTime.Now.Date.AddDays(-40);//默认查询最近40天
             // The end date is today plus the chosen term; for example, a 7 day term on the 1st
             // searches up to the 8th, with the start 40 days back.
-            DateTime time2 = DateTime.Now.Date.AddDays(ucSelectDayTerm1.Value);
-            DataTable dt = BLLAcc.SearchOnProcessPlanLog(ucSelectCustomer1.Value, ucSelectCard1.Value, time1, time2, -99);
+            DateTime endDate = DateTime.Now.Date.AddDays(ucSelectDayTerm1.Value);
+            DataTable dt = BLLAcc.SearchOnProcessPlanLog(ucSelectCustomer1.Value, ucSelectCard1.Value, beginDate, endDate, -99);
             // This counts rows from the query and does not include the totals row; a null table
             // throws here.
             ucTipMsg1.ShowMsg("根据当前条件一共查询到 " + dt.Rows.Count.ToString() + " 笔待处理记录。");
