@@ -39,7 +39,7 @@ namespace MELLANIA.KaBaoWin
                     item.Name = "combo" + item.Data.ComboID;
                     // Tiles are stacked manually 60 pixels apart starting at 5, e.g. the third
                     // tile (i = 2) sits at Top 125.
-                    item.Top = i * (60) + (5);
+                    item.Top = i * 60 + 5;
                     item.Left = 5;
                     item.EditButtonClick += new EventHandler(item_EditButtonClick);
                     item.SelectClick += new EventHandler(item_SelectClick);
