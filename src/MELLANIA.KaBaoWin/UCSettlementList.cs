@@ -54,13 +54,13 @@ namespace MELLANIA.KaBaoWin
             if (dt == null || dt.Rows.Count <= 0)
                 return false;
 
-            decimal _all_payAmt = new decimal(0);//总还款金额
-            decimal _all_posAmt = new decimal(0);//消费总额
-            decimal _all_totalPOSFee = new decimal(0);//总刷卡费用
-            decimal _all_chargeFee = new decimal(0);//预收费用
-            decimal _all_totalProfit = new decimal(0);//应赚利润
-            decimal _all_takeCharge = new decimal(0);//结清预收费用
-            decimal _all_takeTotalProfit = new decimal(0);//结清赚到利润
+            decimal _all_payAmt = 0;//总还款金额
+            decimal _all_posAmt = 0;//消费总额
+            decimal _all_totalPOSFee = 0;//总刷卡费用
+            decimal _all_chargeFee = 0;//预收费用
+            decimal _all_totalProfit = 0;//应赚利润
+            decimal _all_takeCharge = 0;//结清预收费用
+            decimal _all_takeTotalProfit = 0;//结清赚到利润
 
             // Every returned row is summed, settled or not, using the value GetDecimal reads from
             // each field.
@@ -127,9 +127,9 @@ namespace MELLANIA.KaBaoWin
             li.SubItems.Add(BLLCommon.GetString(yyyymm));
 
             //已结算
-            int _is = BLLCommon.GetInt(data[MonthlyFeeSummary.TableDataField.IsClearing.FieldName], 0);//是否已经结账
+            int isClearing = BLLCommon.GetInt(data[MonthlyFeeSummary.TableDataField.IsClearing.FieldName], 0);//是否已经结账
             // A missing IsClearing value defaults to 0, which counts as not yet settled.
-            if (_is > 0)
+            if (isClearing > 0)
             {
                 li.SubItems.Add(BLLCommon.DateToString(BLLCommon.GetDateTime(data[MonthlyFeeSummary.TableDataField.AccSDate.FieldName])) + "~"
                     + BLLCommon.DateToString(BLLCommon.GetDateTime(data[MonthlyFeeSummary.TableDataField.AccEDate.FieldName])));
@@ -234,12 +234,8 @@ namespace MELLANIA.KaBaoWin
                     {
                         frmClearingProcess frm = new frmClearingProcess();
 
-                        // The sequence number is read back from the first cell, which holds the
-                        // 1-based row number.
-                        int seq = BLLCommon.GetInt(this.ucLVMain.SelectedItems[0].SubItems[0].Text);
                         int yyyymm = BLLCommon.GetInt(data[StatementMonth.TableDataField.YYYYMM.FieldName]);
                         string cname = BLLCommon.GetString(data[CustomerRecord.TableDataField.CName.FieldName]);
-                        string kaas = BLLCommon.GetString(data[KaCardRecord.TableDataField.KaAsName.FieldName]);
                         frm.CID = cid;
                         frm.KID = kid;
                         frm.YYYYMM = yyyymm;
@@ -296,7 +292,7 @@ namespace MELLANIA.KaBaoWin
         private void ucLVMain_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (char 13) reuses the double-click handler on the selected row.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 this.ucLVMain_ItemDoubleClick(sender, e);
             }
