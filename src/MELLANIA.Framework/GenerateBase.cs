@@ -1885,15 +1885,15 @@ namespace MELLANIA.Framework
         }
 
         #region IDisposable 成员
-        private bool m_IsDisposable = false;
+        private bool m_IsDisposed = false;
         /// <summary>
         /// 公开释放对象资源方法
         /// </summary>
-        /// <param name="IsDispose">密封类(没有后续类)释放只需要释放当前类,非密封类(有后续类)需要依次释放</param>
-        public void Dispose(bool IsDispose)
+        /// <param name="disposing">密封类(没有后续类)释放只需要释放当前类,非密封类(有后续类)需要依次释放</param>
+        public void Dispose(bool disposing)
         {
             // The flag is set only on the first call. Later calls return immediately.
-            if (m_IsDisposable) return; m_IsDisposable = IsDispose;
+            if (m_IsDisposed) return; m_IsDisposed = disposing;
         }
 
         /// <summary>
