@@ -673,13 +673,13 @@ namespace MELLANIA.KaBaoWin
         /// <summary>
         /// 释放对象占用存储的资源。
         /// </summary>
-        /// <param name="IsDispose">是否释放资源。</param>
-        public void Dispose(bool IsDispose)
+        /// <param name="disposing">是否释放资源。</param>
+        public void Dispose(bool disposing)
         {
             // After Dispose(true), further calls return at once. Dispose(false) leaves the flag
             // false, so a later Dispose(true) still clears the fields.
             if (m_IsDisposed) return;
-            if (IsDispose == true)
+            if (disposing)
             {
                 // Once these are null, no further request can be made: CreateRequest reads
                 // m_useragent.Length, and the writers use m_Encoding.
@@ -688,7 +688,7 @@ namespace MELLANIA.KaBaoWin
                 m_Proxy = null;
                 m_useragent = null;
             }
-            m_IsDisposed = IsDispose;
+            m_IsDisposed = disposing;
         }
 
         /// <summary>
