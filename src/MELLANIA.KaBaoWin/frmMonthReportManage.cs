@@ -500,7 +500,7 @@ namespace MELLANIA.KaBaoWin
             this.ucSelectClearingState1.Name = "ucSelectClearingState1";
             this.ucSelectClearingState1.Size = new System.Drawing.Size(120, 22);
             this.ucSelectClearingState1.TabIndex = 11;
-            this.ucSelectClearingState1.Value = ((int)(0));
+            this.ucSelectClearingState1.Value = 0;
             // 
             // ucSelectMonth1
             // 
